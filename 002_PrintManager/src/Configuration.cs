@@ -152,8 +152,8 @@ namespace Print.Manager
 
                     // Both checks lower-case the attribute first, so "True" also counts. The
                     // enabled flag must read exactly "true" to be on, and any orientation other
-                    // than "portrait" maps to LANDSCAPE. A missing attribute throws on .Value.
-                    returnValue.Add(new CGenericPrinter { ID = node.Attributes["id"].Value, DeviceName = node.Attributes["devicename"].Value, Enabled = node.Attributes["enabled"].Value.ToLower() == "true" ? true : false, ProductType = node.Attributes["producttype"].Value, Orientation = node.Attributes["orientation"].Value.ToLower() == "portrait" ? CGenericPrinter.EOrientation.PORTRATIT : CGenericPrinter.EOrientation.LANDSCAPE });
+                    // than "portrait" maps to Landscape. A missing attribute throws on .Value.
+                    returnValue.Add(new CGenericPrinter { ID = node.Attributes["id"].Value, DeviceName = node.Attributes["devicename"].Value, Enabled = node.Attributes["enabled"].Value.ToLower() == "true" ? true : false, ProductType = node.Attributes["producttype"].Value, Orientation = node.Attributes["orientation"].Value.ToLower() == "portrait" ? CGenericPrinter.EOrientation.Portrait : CGenericPrinter.EOrientation.Landscape });
 
                 }
 
@@ -224,9 +224,9 @@ namespace Print.Manager
                         // lower-cases before comparing, so it still reads back as enabled.
                         sibling.Attributes["enabled"].Value = printer.Enabled.ToString();
                         sibling.Attributes["producttype"].Value = printer.ProductType.ToString();
-                        // Orientation is written as the enum name, such as "PORTRATIT". The getter
-                        // compares it with "portrait", so a printer saved as portrait reads back
-                        // as LANDSCAPE.
+                        // Orientation is written as the enum name, such as "Portrait". The getter
+                        // lower-cases it before comparing with "portrait", so it reads back as
+                        // saved.
                         sibling.Attributes["orientation"].Value = printer.Orientation.ToString();
 
 

@@ -1,4 +1,4 @@
-using LorleMex.Logger;
+using static LorleMex.Logger;
 using System.Security.Cryptography;
 
 namespace Print.Manager

@@ -8,7 +8,7 @@ namespace Print
     /// </summary>
     public enum OrderState
     {
-        Ready = 0,
+        New = 0,
         Printing,
         Error,
         Done

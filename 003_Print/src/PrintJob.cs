@@ -24,7 +24,7 @@ namespace Print
         /// <summary>
         /// Done comes before Printing here, unlike in OrderState.
         /// </summary>
-        Ready=0, 
+        New=0, 
         Done, 
         Printing, 
         Error

@@ -12,8 +12,8 @@ namespace LorleMex
    public class GenericPrinter
    {
       /// <summary>
-      /// Indexed directly by the Win32_Printer PrinterStatus value, so the order of entries must
-      /// not change; values past the end are skipped.
+      /// Indexed by the Win32_Printer PrinterStatus value less one (1 is Other), so the order of
+      /// entries must not change; values past the end are skipped.
       /// </summary>
       private static readonly string[] PStatus = {
                                                     "Other",
@@ -205,7 +205,9 @@ namespace LorleMex
 
 
                   // image位置调整大小 符合PrintDocument尺寸
-                  System.Drawing.Rectangle newRect = Scaling.GetScaleRect( new System.Drawing.Rectangle( 0 , 0 , image.Width , image.Height ) , new System.Drawing.Rectangle( 0 , 0 , Convert.ToInt32( e.Graphics.VisibleClipBounds.Width ) , Convert.ToInt32( e.Graphics.VisibleClipBounds.Height ) ) , Scaling.ScaleAspect.FILL );
+                  // Mono leaves VisibleClipBounds empty while printing; the page's bounds stand in then.
+                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
+                  System.Drawing.Rectangle newRect = Scaling.GetScaleRect( new System.Drawing.Rectangle( 0 , 0 , image.Width , image.Height ) , new System.Drawing.Rectangle( 0 , 0 , Convert.ToInt32( page.Width ) , Convert.ToInt32( page.Height ) ) , Scaling.ScaleAspect.FILL );
 
                   // With FILL the image covers the whole area, so parts beyond the edges of the
                   // page are cut off.
@@ -249,7 +251,8 @@ namespace LorleMex
                         image.RotateFlip( System.Drawing.RotateFlipType.Rotate90FlipNone );
                   }
 
-                  System.Drawing.Rectangle newRect = new System.Drawing.Rectangle(0 , 0 , Convert.ToInt32( e.Graphics.VisibleClipBounds.Width ) , Convert.ToInt32( e.Graphics.VisibleClipBounds.Height ));
+                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
+                  System.Drawing.Rectangle newRect = new System.Drawing.Rectangle(0 , 0 , Convert.ToInt32( page.Width ) , Convert.ToInt32( page.Height ));
 
                   e.Graphics.DrawImage( image , newRect );
                }
@@ -388,7 +391,7 @@ namespace LorleMex
                         }
                         else if( property.Name == "PrinterStatus" )
                         {
-                           int i = Convert.ToInt32( property.Value );
+                           int i = Convert.ToInt32( property.Value ) - 1;
 
 
                            if( i < 0 || i >= PStatus.Length ) 

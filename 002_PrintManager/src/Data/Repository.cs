@@ -1,4 +1,4 @@
-using LorleMex.Logger;
+using static LorleMex.Logger;
 using Newtonsoft.Json.Linq;
 using Print.Services;
 using System;
@@ -141,7 +141,7 @@ namespace Print.Manager.Data
 
                     // Finished once the completed total reaches the total. An order with no items,
                     // where both sums are presumably 0, counts as Finished.
-                    order.State = order.CompletedQuantity() >= order.TotalQuantity() ? OrderState.Finished : OrderState.Pending;
+                    order.State = order.CompletedQuantity() >= order.TotalQuantity() ? OrderState.Done : OrderState.New;
                 }
                 catch (Exception e)  //try{}出错到这里
                 {
@@ -245,7 +245,7 @@ namespace Print.Manager.Data
                             AssignedQuantity = 0,
                         });
                     }
-                    order.State = order.CompletedQuantity() >= order.TotalQuantity() ? OrderState.Finished : OrderState.Pending;
+                    order.State = order.CompletedQuantity() >= order.TotalQuantity() ? OrderState.Done : OrderState.New;
                 }
                 catch (Exception e)  //try{}出错到这里
                 {

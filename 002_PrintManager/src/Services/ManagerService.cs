@@ -3,6 +3,14 @@ using System;
 
 namespace Print.Manager.Services
 {
+    public delegate void OnRegisterPrinterAgentEventHandler(string ip);
+    public delegate void OnRemovePrinterAgentEventHandler(string ip);
+    public delegate void OnRegisterOrderAgentEventHandler(string ip);
+    public delegate void OnRegisterPrinterEventHandler(Printer printer);
+    public delegate void OnRemovePrinterEventHandler(Printer printer);
+    public delegate void OnUpdatePrinterEventHandler(Printer printer);
+    public delegate void OnUpdatePrintJobEventHandler(PrintJob printJob);
+
     /// <summary>
     /// Remote entry point. Each call only raises the matching static event. Because the events are
     /// static, every instance, including each one remoting creates per call, feeds the same

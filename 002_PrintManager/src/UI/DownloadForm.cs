@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
-using LorleMex.Logger;
+using static LorleMex.Logger;
 using AirComponent;
 
 namespace Print.Manager.UI

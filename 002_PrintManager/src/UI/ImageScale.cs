@@ -1775,5 +1775,22 @@ namespace Print.Manager.UI
             public ImageScale.PostionKey rightUpPro = new ImageScale.PostionKey();
             public ImageScale.PostionKey rightDownPro = new ImageScale.PostionKey();
         }
+
+        public struct ScreenSize
+        {
+            public int width;
+            public int height;
+        }
+
+        /// <summary>
+        /// The frame the operator last clicked: LeftUp, RightUp, LeftDown and RightDown in turn.
+        /// </summary>
+        public enum ClickedStatus
+        {
+            ClickOne,
+            ClickTwo,
+            ClickThree,
+            ClickFour
+        }
     }
 }

@@ -1,4 +1,4 @@
-using LorleMex.Logger;
+using static LorleMex.Logger;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -409,7 +409,7 @@ namespace Print.Manager.UI
             this.doneOrderListView.ColumnClick += new ColumnClickEventHandler(doneOrderListView_ColumnClick);
             this.newSearchToolStripTextBox.TextChanged += new EventHandler(newSearchToolStripTextBox_TextChanged);
             this.doneSearchToolStripTextBox.TextChanged += new EventHandler(doneSearchToolStripTextBox_TextChanged);
-            this.optionForm.OnFormConfigChanged += new Print.Manager.UI.FormConfigChangedDelegate(optionForm_OnFormConfigChanged);
+            this.optionForm.OnFormConfigChanged += new MainForm.FormConfigChangedDelegate(optionForm_OnFormConfigChanged);
             // The buttons start disabled because nothing is selected yet.
             this.CheckNewOrderSelection();
             this.CheckPrintingOrderSelection();
@@ -811,11 +811,11 @@ namespace Print.Manager.UI
             switch (order.State)
             {
                 case OrderState.New:
-                    this.UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
+                    UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
                     break;
                 case OrderState.Printing:
                     ListViewItem item1 = this.newOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item1, order);
+                    UpdateOrderListViewItem(item1, order);
                     this.newOrderListViewItems.Remove(order.OrderID);
                     this.newOrderListView.Items.Remove(item1);
                     ListViewItem item2 = CreatePrintingOrderListViewItem(order);
@@ -832,7 +832,7 @@ namespace Print.Manager.UI
                     break;
                 case OrderState.Error:
                     ListViewItem item3 = this.newOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item3, order);
+                    UpdateOrderListViewItem(item3, order);
                     this.newOrderListViewItems.Remove(order.OrderID);
                     this.newOrderListView.Items.Remove(item3);
                     this.errorOrderListViewItems.Add(order.OrderID, item3);
@@ -862,15 +862,15 @@ namespace Print.Manager.UI
             switch (order.State)
             {
                 case OrderState.New:
-                    this.UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
+                    UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
                     break;
                 case OrderState.Printing:
-                    this.UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
+                    UpdateOrderListViewItem(this.newOrderListViewItems[order.OrderID], order);
                     this.OnOrderPrintSatus(order.OrderID, 2);//Printing
                     break;
                 case OrderState.Error:
                     ListViewItem item1 = this.newOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item1, order);
+                    UpdateOrderListViewItem(item1, order);
                     this.newOrderListViewItems.Remove(order.OrderID);
                     this.newOrderListView.Items.Remove(item1);
                     this.errorOrderListViewItems.Add(order.OrderID, item1);
@@ -907,7 +907,7 @@ namespace Print.Manager.UI
                     if (item1.SubItems[0].Text == item1.SubItems[5].Text) {
                         item1.SubItems[0].Text = order.FlowNo+"";
                     }
-                    this.UpdateOrderListViewItem(item1, order);
+                    UpdateOrderListViewItem(item1, order);
                     this.printingOrderListViewItems.Remove(order.OrderID);
                     this.printingOrderListView.Items.Remove(item1);
                     this.newOrderListViewItems.Add(order.OrderID, item1);
@@ -915,11 +915,11 @@ namespace Print.Manager.UI
                     this.OnOrderPrintSatus(order.OrderID, 1);//New
                     break;
                 case OrderState.Printing:
-                    this.UpdateOrderListViewItem(this.printingOrderListViewItems[order.OrderID], order);
+                    UpdateOrderListViewItem(this.printingOrderListViewItems[order.OrderID], order);
                     break;
                 case OrderState.Error:
                     ListViewItem item2 = this.printingOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item2, order);
+                    UpdateOrderListViewItem(item2, order);
                     this.printingOrderListViewItems.Remove(order.OrderID);
                     this.printingOrderListView.Items.Remove(item2);
                     this.errorOrderListViewItems.Add(order.OrderID, item2);
@@ -950,7 +950,7 @@ namespace Print.Manager.UI
             {
                 case OrderState.New:
                     ListViewItem item1 = this.errorOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item1, order);
+                    UpdateOrderListViewItem(item1, order);
                     this.errorOrderListViewItems.Remove(order.OrderID);
                     this.errorOrderListView.Items.Remove(item1);
                     this.newOrderListViewItems.Add(order.OrderID, item1);
@@ -959,7 +959,7 @@ namespace Print.Manager.UI
                     break;
                 case OrderState.Printing:
                     ListViewItem item2 = this.errorOrderListViewItems[order.OrderID];
-                    this.UpdateOrderListViewItem(item2, order);
+                    UpdateOrderListViewItem(item2, order);
                     this.errorOrderListViewItems.Remove(order.OrderID);
                     this.errorOrderListView.Items.Remove(item2);
                     this.printingOrderListViewItems.Add(order.OrderID, item2);
@@ -971,7 +971,7 @@ namespace Print.Manager.UI
                     }
                     break;
                 case OrderState.Error:
-                    this.UpdateOrderListViewItem(this.errorOrderListViewItems[order.OrderID], order);
+                    UpdateOrderListViewItem(this.errorOrderListViewItems[order.OrderID], order);
                     break;
                 case OrderState.Done:
                     ListViewItem item4 = this.errorOrderListViewItems[order.OrderID];
@@ -1027,7 +1027,7 @@ namespace Print.Manager.UI
                     this.OnOrderPrintSatus(order.OrderID, 4);//Error
                     break;
                 case OrderState.Done:
-                    this.UpdateDoneOrderListViewItem(this.doneOrderListViewItems[order.OrderID], order);
+                    UpdateDoneOrderListViewItem(this.doneOrderListViewItems[order.OrderID], order);
                     break;
                 default:
                     throw new Exception("Order to be updated has unknown state.");
@@ -1110,16 +1110,16 @@ namespace Print.Manager.UI
         }
 
         /// <summary>
-        /// Only Ready maps to Ready. StandBy and every other state map to Error, so the panel shows
-        /// Offline.
+        /// Only Online maps to Ready. Offline and every other state map to Error, so the panel
+        /// shows Offline.
         /// </summary>
         private ucPrinterDetail.PrintState GetGenericPrinterStatus(CGenericPrinter printer)
         {
             switch (LorleMex.GenericPrinter.GetPrinterStatus(printer.DeviceName))
             {
-                case LorleMex.GenericPrinter.PrinterState.Ready:
+                case LorleMex.GenericPrinter.PrinterState.Online:
                     return ucPrinterDetail.PrintState.Ready;
-                case LorleMex.GenericPrinter.PrinterState.StandBy:
+                case LorleMex.GenericPrinter.PrinterState.Offline:
                     return ucPrinterDetail.PrintState.Error;
                 default:
                     return ucPrinterDetail.PrintState.Error;
@@ -2138,6 +2138,8 @@ namespace Print.Manager.UI
         /// </summary>
         private void btnSetPrinterLabel_OnClick(object sender, EventArgs e)
         {
+            // Program saves the options to the same file, so it is read again before it is saved.
+            this.config.Reload();
 
             ManageGenericPrinters gform = new ManageGenericPrinters(config.GenericPrinterList);
             gform.productType = ProductType; //左側列表要加入類別名稱，這裡是給名稱

@@ -1,4 +1,3 @@
-using Print.Manager.Utility;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,7 +16,7 @@ namespace Print.Manager.UI
         /// Raised from btnOK_OnClick, only when at least one field differs from the configuration
         /// loaded at Show.
         /// </summary>
-        public event FormConfigChangedDelegate OnFormConfigChanged;
+        public event MainForm.FormConfigChangedDelegate OnFormConfigChanged;
 
         public OptionForm()
         {
