@@ -433,8 +433,8 @@ namespace Print.Manager
                 channel = new TcpChannel(properties, null, null);
                 ChannelServices.RegisterChannel(channel, false);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(ManagerService), "ManagerService", WellKnownObjectMode.SingleCall);
+                ManagerService.OnRemovePrinter += printer => mainForm.RemovePrinter(printer);
             }
-            ManagerService.OnRemovePrinter += mainForm.RemovePrinter;
         }
     }
 }

@@ -186,9 +186,14 @@ namespace LorleMex
                using( WebResponse response = WebRequest.Create( doc.DocumentName ).GetResponse() )
                using( System.Drawing.Image image = System.Drawing.Image.FromStream( response.GetResponseStream() ) )
                {
+                  // Mono leaves VisibleClipBounds empty while printing and reports a landscape
+                  // page's bounds unturned, so the page's size then comes from PageBounds, turned.
+                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
+                  if( e.PageSettings.Landscape && page.Width < page.Height )
+                     page = new System.Drawing.RectangleF( 0 , 0 , page.Height , page.Width );
                   // rotate
 
-                  if( e.PageBounds.Width > e.PageBounds.Height )
+                  if( page.Width > page.Height )
                   {
                      // Landscape page with a portrait image: rotate 90 degrees so the long sides
                      // line up.
@@ -205,8 +210,6 @@ namespace LorleMex
 
 
                   // image位置调整大小 符合PrintDocument尺寸
-                  // Mono leaves VisibleClipBounds empty while printing; the page's bounds stand in then.
-                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
                   System.Drawing.Rectangle newRect = Scaling.GetScaleRect( new System.Drawing.Rectangle( 0 , 0 , image.Width , image.Height ) , new System.Drawing.Rectangle( 0 , 0 , Convert.ToInt32( page.Width ) , Convert.ToInt32( page.Height ) ) , Scaling.ScaleAspect.FILL );
 
                   // With FILL the image covers the whole area, so parts beyond the edges of the
@@ -240,7 +243,12 @@ namespace LorleMex
                using( WebResponse response = WebRequest.Create( doc.DocumentName ).GetResponse() )
                using( System.Drawing.Image image = System.Drawing.Image.FromStream( response.GetResponseStream() ) )
                {
-                  if( e.PageBounds.Width > e.PageBounds.Height )
+                  // Mono leaves VisibleClipBounds empty while printing and reports a landscape
+                  // page's bounds unturned, so the page's size then comes from PageBounds, turned.
+                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
+                  if( e.PageSettings.Landscape && page.Width < page.Height )
+                     page = new System.Drawing.RectangleF( 0 , 0 , page.Height , page.Width );
+                  if( page.Width > page.Height )
                   {
                      if( image.Height > image.Width )
                         image.RotateFlip( System.Drawing.RotateFlipType.Rotate90FlipNone );
@@ -251,7 +259,6 @@ namespace LorleMex
                         image.RotateFlip( System.Drawing.RotateFlipType.Rotate90FlipNone );
                   }
 
-                  System.Drawing.RectangleF page = e.Graphics.VisibleClipBounds.IsEmpty ? e.PageBounds : e.Graphics.VisibleClipBounds;
                   System.Drawing.Rectangle newRect = new System.Drawing.Rectangle(0 , 0 , Convert.ToInt32( page.Width ) , Convert.ToInt32( page.Height ));
 
                   e.Graphics.DrawImage( image , newRect );

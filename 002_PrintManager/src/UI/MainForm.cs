@@ -3086,7 +3086,7 @@ namespace Print.Manager.UI
             this.errorOrderToolStrip.Name = "errorOrderToolStrip";
             this.errorOrderToolStrip.Size = new System.Drawing.Size(1348, 25);
             this.errorOrderToolStrip.TabIndex = 8;
-            this.errorOrderToolStrip.Visible = false;
+            this.errorOrderToolStrip.Visible = true;
             // 
             // stopErrorPrintingToolStripButton
             // 
