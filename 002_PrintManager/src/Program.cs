@@ -429,7 +429,7 @@ namespace Print.Manager
         {
             if (channel == null)
             {
-                IDictionary properties = new Hashtable { ["port"] = int.Parse(ConfigurationManager.AppSettings["ManagerServicePort"]), ["bindTo"] = "127.0.0.1" };
+                IDictionary properties = new Hashtable { ["port"] = int.Parse(ConfigurationManager.OpenExeConfiguration(typeof(Program).Assembly.Location).AppSettings.Settings["ManagerServicePort"].Value), ["bindTo"] = "127.0.0.1" };
                 channel = new TcpChannel(properties, null, null);
                 ChannelServices.RegisterChannel(channel, false);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(ManagerService), "ManagerService", WellKnownObjectMode.SingleCall);
