@@ -364,7 +364,7 @@ namespace Print.Manager
                     continue;
                 }
                 string paperSize = repository.queryPrinterSize(apiPath, Param("productName", sheet.PrintSize));
-                GenericPrinter.Print(sheet.FilePath, printer.DeviceName, Orientation(printer), paperSize, "", (short)sheet.Copies);
+                GenericPrinter.Print(System.IO.Path.GetFullPath(sheet.FilePath), printer.DeviceName, Orientation(printer), paperSize, "", (short)sheet.Copies);
             }
             if (errors == "")
             {

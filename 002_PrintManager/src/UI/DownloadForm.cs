@@ -224,7 +224,7 @@ namespace Print.Manager.UI
                 if (!File.Exists(orderItemDirectory + fileName))
                 {
                     var image = getUrlImage1(url);
-                    image.Save(orderItemDirectory + fileName, ImageFormat.Jpeg);
+                    image.Save(Path.GetFullPath(orderItemDirectory + fileName), ImageFormat.Jpeg);
                 }
                 return true;
             }

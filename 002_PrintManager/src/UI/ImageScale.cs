@@ -440,7 +440,7 @@ namespace Print.Manager.UI
         {
             // Image.FromFile keeps the file locked until disposal. The using releases it, and the
             // result is a separate bitmap.
-            using (Image image = Image.FromFile(originalImagePath))
+            using (Image image = Image.FromFile(Path.GetFullPath(originalImagePath)))
             {
                 var towidth = width;
                 var toheight = height;
@@ -816,7 +816,7 @@ namespace Print.Manager.UI
                 // the photos are the top layer.
                 if (this.AddTempFlag && File.Exists(this.strDirectory + this.tempPath.ForeGround))
                 {
-                    using (Image image2 = Image.FromFile(this.strDirectory + this.tempPath.ForeGround))
+                    using (Image image2 = Image.FromFile(Path.GetFullPath(this.strDirectory + this.tempPath.ForeGround)))
                     {
                         Bitmap bitmap2 = new Bitmap(image2);
                         bitmap2.SetResolution((float) 300f, (float) 300f);
@@ -850,7 +850,7 @@ namespace Print.Manager.UI
                     }
                     // The share output goes under the share root plus the order's folder. The web
                     // case below uses PhotoPath from the config.
-                    bitmap.Save(path + str, ImageFormat.Jpeg);
+                    bitmap.Save(Path.GetFullPath(path + str), ImageFormat.Jpeg);
                 }
                 else
                 {
@@ -859,7 +859,7 @@ namespace Print.Manager.UI
                     {
                         Directory.CreateDirectory(path);
                     }
-                    bitmap.Save(path + str, ImageFormat.Jpeg);
+                    bitmap.Save(Path.GetFullPath(path + str), ImageFormat.Jpeg);
                 }
                 KeyChainProduct item = new KeyChainProduct {
                     FilePath = path + str,
