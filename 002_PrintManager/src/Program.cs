@@ -355,6 +355,14 @@ namespace Print.Manager
                 sheets = keyChainProductList.ToList();
                 keyChainProductList.Clear();
             }
+            if (IsStopped(order))
+            {
+                return "";
+            }
+            if (sheets.Count == 0)
+            {
+                return "No keychain sheet was printed.\r\n";
+            }
             foreach (KeyChainProduct sheet in sheets)
             {
                 CGenericPrinter printer = FindPrinter(sheet.PrintSize);

@@ -1,4 +1,6 @@
 using Print.Manager.UI;
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +73,362 @@ namespace Print.Manager.Tests
                 Assert.Equal(3, (int)order["orderPrintStatus"]);
                 Assert.Equal(new[] { 2, 1 }, order["orderItems"].Select(i => (int)i["completedQuantity"]));
                 Assert.True(WaitFor(() => Printed("Photo4R") == photo4R + 1 && Printed("Photo6R") == photo6R + 1));
+            }
+        }
+        [Fact]
+        public void PrintOrder_ItemWithoutPrinter_GoesToErrorOrdersWhoseToolbarViewsRetriesAndStops()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "Poster", "port1.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                form.newOrderListViewItems[code].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(WaitFor(() => Row(form, "errorOrderListView", code) != null));
+                Assert.Equal(4, (int)ServiceOrder(code)["orderPrintStatus"]);
+                Field<TabControl>(form, "rightTabControl").SelectedTab = Field<TabPage>(form, "errorOrderTabPage");
+                Assert.True(Field<ToolStrip>(form, "errorOrderToolStrip").Visible);
+                Select(form, "errorOrderListView", code);
+                Click(form, "errorLogToolStripButton_Click");
+                ErrorLogForm log = Application.OpenForms.OfType<ErrorLogForm>().Last();
+                Assert.Contains("no enabled, online printer for product \"Poster\"", log.errorLogTextBox.Text);
+                log.Close();
+                Click(form, "retryToolStripButton_Click");
+                Assert.True(WaitFor(() => Row(form, "errorOrderListView", code) != null && Program.orders[code].State == OrderState.Error));
+                Select(form, "errorOrderListView", code);
+                Click(form, "stopErrorPrintingToolStripButton_Click");
+                Assert.NotNull(Row(form, "newOrderListView", code));
+                Assert.Equal(1, (int)ServiceOrder(code)["orderPrintStatus"]);
+            }
+        }
+
+        [Fact]
+        public void PrintOrder_ServiceSaysPrinting_AsksAndNoMovesRowToPrintingWithoutPrinting()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 2 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Select(form, "newOrderListView", code);
+                string asked = null;
+                OnDialog(d => { asked = d.Text; d.DialogResult = DialogResult.No; return true; });
+                Click(form, "printOrderToolStripButton_Click");
+                Assert.Equal("prompt", asked);
+                Assert.NotNull(Row(form, "printingOrderListView", code));
+                Assert.Equal(OrderState.New, Program.orders[code].State);
+            }
+        }
+
+        [Fact]
+        public void Reprint_DoneOrderAnsweredYes_ResetsQuantitiesThenPrintsAgain()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 3 });
+                Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = code + "-0", completedQuantity = 1 });
+                Program.orders[code].OrderItems[0].CompletedQuantity = 1;
+                int printed = Printed("Photo4R");
+                Select(form, "newOrderListView", code);
+                OnDialog(d => { d.DialogResult = DialogResult.Yes; return true; });
+                Click(form, "printOrderToolStripButton_Click");
+                Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+                Assert.Equal(1, (int)ServiceOrder(code)["orderItems"][0]["completedQuantity"]);
+                Assert.True(WaitFor(() => Printed("Photo4R") == printed + 1));
+            }
+        }
+
+        [Fact]
+        public void AutoMode_QueuesNewOrderOnRefresh()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                Click(form, "btnOptions_OnClick");
+                OptionForm options = Field<OptionForm>(form, "optionForm");
+                Field<CheckBox>(options, "chkAuto").Checked = true;
+                Click(options, "btnOK_OnClick");
+                string code = InsertOrder(new object[] { "6R Photo", "port2.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+                Assert.Equal(3, (int)ServiceOrder(code)["orderPrintStatus"]);
+            }
+        }
+
+        [Fact]
+        public void Ticket_PrintsOnTicketPrinterWhenOrderStartsPrinting()
+        {
+            Config(c => c.IsPrintTicket = true);
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land2.jpg", 1, "ticket" });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                int tickets = Printed("Ticket");
+                form.newOrderListViewItems[code].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(WaitFor(() => Printed("Ticket") == tickets + 1));
+                Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+            }
+        }
+
+        /// <summary>Places photo i in each frame of the open Keychain window.</summary>
+        private static void PlaceFourPhotos(ImageScale keychain)
+        {
+            ListView photos = Field<ListView>(keychain, "listView1");
+            string[] frames = { "pictureBoxLeftUp_Click", "pictureBoxRightUp_Click", "pictureBoxLeftDown_Click", "pictureBoxRightDown_Click" };
+            for (int i = 0; i < frames.Length; i++)
+            {
+                Call(keychain, frames[i], null, EventArgs.Empty);
+                photos.FocusedItem = photos.Items[i];
+                Call(keychain, "ListView1_Click", photos, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void Keychain_ComposesFourPhotosIntoSheetThatPrintsOnItsProductsPrinter()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "Keychain", "land1.jpg", 1 }, new object[] { "Keychain", "port1.jpg", 1 }, new object[] { "Keychain", "land2.jpg", 1 }, new object[] { "Keychain", "port2.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                int printed = Printed("KeychainPrinter");
+                string sheetFolder = "/tmp/PrintManager/Keychain/";
+                int sheets = Directory.Exists(sheetFolder) ? Directory.GetFiles(sheetFolder, code + "_*.jpg").Length : 0;
+                OnDialog(d =>
+                {
+                    ImageScale keychain = (ImageScale)d;
+                    Assert.Equal(4, Field<ListView>(keychain, "listView1").Items.Count);
+                    Click(keychain, "PrintButton_Click");
+                    Assert.Empty(Program.keyChainProductList);
+                    PlaceFourPhotos(keychain);
+                    Click(keychain, "EnlargeButton_Click");
+                    Click(keychain, "turnRightButton_Click");
+                    Click(keychain, "RightButton_Click");
+                    int frameHeight = Field<PictureBox>(keychain, "pictureBoxLeftUp").Height;
+                    Field<ComboBox>(keychain, "sizeComboBox").Text = "4R";
+                    Assert.True(Field<PictureBox>(keychain, "pictureBoxLeftUp").Height < frameHeight);
+                    PlaceFourPhotos(keychain);
+                    Field<NumericUpDown>(keychain, "PrintCopy").Value = 2;
+                    Field<CheckBox>(keychain, "addTemplateCheckBox").Checked = true;
+                    Field<CheckBox>(keychain, "previewCheckBox").Checked = true;
+                    Click(keychain, "PrintButton_Click");
+                    Assert.Equal(2, Program.keyChainProductList.Single().Copies);
+                    keychain.Close();
+                    return true;
+                });
+                form.newOrderListViewItems[code].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+                Assert.Equal(sheets + 1, Directory.GetFiles(sheetFolder, code + "_*.jpg").Length);
+                Assert.Equal(new[] { 1, 1, 1, 1 }, ServiceOrder(code)["orderItems"].Select(i => (int)i["completedQuantity"]));
+                Assert.True(WaitFor(() => Printed("KeychainPrinter") == printed + 1));
+            }
+        }
+
+        [Fact]
+        public void StopPrinting_SendsNoFurtherItemsAndReturnsOrderToNew()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "Keychain", "land1.jpg", 1 }, new object[] { "4R Photo", "land2.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                int printed = Printed("Photo4R");
+                OnDialog(d =>
+                {
+                    Select(form, "printingOrderListView", code);
+                    Click(form, "stopPrintingToolStripButton_Click");
+                    d.Close();
+                    return true;
+                });
+                form.newOrderListViewItems[code].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(WaitFor(() => Row(form, "newOrderListView", code) != null));
+                Assert.False(WaitFor(() => Printed("Photo4R") > printed || ServiceOrder(code)["orderItems"].Any(i => (int)i["completedQuantity"] > 0), 3));
+                Assert.Equal(1, (int)ServiceOrder(code)["orderPrintStatus"]);
+            }
+        }
+
+        [Fact]
+        public void Delete_AfterConfirmation_DeletesOrderAtServiceAndItsRow()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Select(form, "newOrderListView", code);
+                OnDialog(d => { d.DialogResult = DialogResult.Yes; return true; });
+                Click(form, "deleteOrderToolStripButton_Click");
+                Assert.Null(ServiceOrder(code));
+                Assert.Null(Row(form, "newOrderListView", code));
+                Assert.False(Program.orders.ContainsKey(code));
+            }
+        }
+
+        [Fact]
+        public void Reset_DoneOrderGoesBackToNewWithQuantitiesZero()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 2 });
+                Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = code + "-0", completedQuantity = 2 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Select(form, "doneOrderListView", code);
+                Click(form, "resetOrderToolStripButton_Click");
+                Assert.Equal("0/2", Row(form, "newOrderListView", code).SubItems[2].Text);
+                Assert.Equal(0, (int)ServiceOrder(code)["orderItems"][0]["completedQuantity"]);
+                Assert.Equal(1, (int)ServiceOrder(code)["orderPrintStatus"]);
+            }
+        }
+
+        [Fact]
+        public void SearchSortAndCollected_FilterAndOrderTheLists()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                ListView newList = Field<ListView>(form, "newOrderListView");
+                Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = "4";
+                Assert.All(newList.Items.Cast<ListViewItem>(), i => Assert.Contains("4", i.Text));
+                Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = "";
+                Call(form, "newOrderListView_ColumnClick", newList, new ColumnClickEventArgs(0));
+                var flows = newList.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                Assert.Equal(flows.OrderByDescending(f => f, StringComparer.CurrentCultureIgnoreCase), flows);
+                Assert.Equal("No ˅", newList.Columns[0].Text);
+                ListView doneList = Field<ListView>(form, "doneOrderListView");
+                Field<ToolStripTextBox>(form, "doneSearchToolStripTextBox").Text = "O1003";
+                Assert.Equal(new[] { "O1003" }, doneList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                doneList.Items[0].Checked = true;
+                Assert.Empty(doneList.Items);
+            }
+        }
+
+        [Fact]
+        public void Download_FetchesEachPhotoIntoOrderAndProductFolders_AndCountsFailures()
+        {
+            string folder = "/tmp/PrintManager/TestDownload";
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Config(c => c.DownloadDirectory = folder);
+            using (MainForm form = Start())
+            {
+                string first = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 }, new object[] { "6R Photo", "port1.jpg", 1 });
+                string second = InsertOrder(new object[] { "4R Photo", "missing.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                form.newOrderListViewItems[first].Selected = true;
+                form.newOrderListViewItems[second].Selected = true;
+                string errors = null;
+                OnDialog(d =>
+                {
+                    if (Field<Label>(d, "progressNumberLabel").Text != "100%") return false;
+                    errors = Field<Label>(d, "downloadErrorCountLabel").Text;
+                    d.Close();
+                    return true;
+                });
+                Click(form, "downlaodButton_Click");
+                Assert.Equal("1", errors);
+                Assert.True(File.Exists(folder + "/Caltalix_" + first + "/4R Photo/" + first + "-0.jpg"));
+                Assert.True(File.Exists(folder + "/Caltalix_" + first + "/6R Photo/" + first + "-1.jpg"));
+                Assert.False(File.Exists(folder + "/Caltalix_" + second + "/4R Photo/" + second + "-0.jpg"));
+
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Top, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
+                string explorerLog = "/tmp/PrintManager/explorer.log";
+                File.Delete(explorerLog);
+                Click(form, "openDownloadFolderButton_Click");
+                Assert.True(WaitFor(() => File.Exists(explorerLog) && File.ReadAllText(explorerLog) == folder + "\n", 10));
+            }
+        }
+
+        [Fact]
+        public void Options_OkSavesChangedSettingsToConfig_CancelDropsThem()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                Click(form, "btnOptions_OnClick");
+                OptionForm options = Field<OptionForm>(form, "optionForm");
+                Field<TextBox>(options, "TicketPrinterNameTextBox").Text = "Photo4R";
+                Field<TextBox>(options, "downloadImagePathTextBox").Text = "/tmp/PrintManager/Elsewhere";
+                Field<CheckBox>(options, "chkAuto").Checked = true;
+                Click(options, "btnOK_OnClick");
+                var saved = new Configuration("config.xml");
+                Assert.Equal("Photo4R", saved.TicketPrinterName);
+                Assert.Equal("/tmp/PrintManager/Elsewhere", saved.DownloadDirectory);
+                Assert.True(saved.IsAutoMode);
+                Click(form, "btnOptions_OnClick");
+                Field<TextBox>(options, "TicketPrinterNameTextBox").Text = "Ticket";
+                Click(options, "btnCancel_OnClick");
+                Assert.Equal("Photo4R", new Configuration("config.xml").TicketPrinterName);
+            }
+        }
+
+        [Fact]
+        public void ManageGenericPrinters_OkSavesListAndRebuildsPanel()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                OnDialog(d =>
+                {
+                    Field<ComboBox>(d, "deviceComboBox").SelectedItem = "Ticket";
+                    Field<ComboBox>(d, "productTypeComboBox").SelectedItem = "Poster";
+                    Field<ComboBox>(d, "orientationComboBox").SelectedItem = CGenericPrinter.EOrientation.Portrait;
+                    Call(d, "AddPrinter");
+                    Field<ListView>(d, "printerListView").Items[2].Selected = true;
+                    Call(d, "RemovePrinter");
+                    d.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    return true;
+                });
+                Click(form, "btnSetPrinterLabel_OnClick");
+                var printers = new Configuration("config.xml").GenericPrinterList;
+                Assert.Equal(new[] { "Photo4R", "Photo6R", "Ticket" }, printers.Select(p => p.DeviceName));
+                Assert.Equal(CGenericPrinter.EOrientation.Portrait, printers[2].Orientation);
+                Assert.Equal("Poster", printers[2].ProductType);
+                Assert.Equal(new[] { "Photo4R", "Photo6R", "Ticket" }, Field<FlowLayoutPanel>(form, "flpPrinters").Controls.Cast<ucPrinterDetail>().Select(p => p.PrinterName));
+            }
+        }
+
+        [Fact]
+        public void ViewLog_ShowsLogAndEmptyingItWithOkClearsTheFile()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string file = Path.Combine(Application.StartupPath, "log.txt");
+                File.WriteAllText(file, "an earlier error\n");
+                string shown = null;
+                OnDialog(d =>
+                {
+                    ErrorLogForm log = (ErrorLogForm)d;
+                    shown = log.errorLogTextBox.Text;
+                    log.errorLogTextBox.Text = "";
+                    log.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                Click(form, "btnViewLog_OnClick");
+                Assert.Equal("an earlier error\n", shown);
+                Assert.Equal("", File.ReadAllText(file));
+            }
+        }
+
+        [Fact]
+        public void About_ShowsVersionAndTitleBarLogo()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                frmAbout about = null;
+                OnDialog(d => { about = (frmAbout)d; Click(d, "btnClose_OnClick"); return true; });
+                Click(form, "tbarTitleBar_LogoClicked");
+                Assert.Equal(Application.ProductVersion, about.lblProductVersion.Text);
+                Assert.Equal(Field<AirComponent.ucTitleBar>(form, "tbarTitleBar").Component.Size, about.picComponent.Image.Size);
             }
         }
     }

@@ -102,23 +102,37 @@ namespace Print.Manager.Tests
         public static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
+            bool met;
+            while (!(met = condition()) && DateTime.Now < end)
             {
-                if (DateTime.Now > end) return false;
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            return true;
+            Exception failure = Interlocked.Exchange(ref dialogFailure, null);
+            if (failure != null) throw new Exception("In the dialog", failure);
+            return met;
         }
 
-        /// <summary>Runs the action on the next modal form that opens, from a UI timer.</summary>
+        private static Exception dialogFailure;
+
+        /// <summary>Runs the action on the next modal form that opens, from a UI timer; a failure
+        /// in it closes the form and is thrown by the next WaitFor.</summary>
         public static void OnDialog(Func<Form, bool> action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null && action(dialog)) timer.Dispose();
+                try
+                {
+                    if (dialog != null && action(dialog)) timer.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    timer.Dispose();
+                    dialogFailure = ex;
+                    dialog.Close();
+                }
             };
             timer.Start();
         }

@@ -1371,11 +1371,11 @@ namespace Print.Manager.UI
             switch (sortOrder)
             {
                 case MainForm.SortOrder.Ascending:
-                    if (originalText.EndsWith(" ˄"))
+                    if (originalText.EndsWith(" ˄", StringComparison.Ordinal))
                     {
                         newText = originalText;
                     }
-                    else if (originalText.EndsWith(" ˅"))
+                    else if (originalText.EndsWith(" ˅", StringComparison.Ordinal))
                     {
                         newText = originalText.Replace(" ˅", " ˄");
                     }
@@ -1385,11 +1385,11 @@ namespace Print.Manager.UI
                     }
                     break;
                 case MainForm.SortOrder.Descending:
-                    if (originalText.EndsWith(" ˅"))
+                    if (originalText.EndsWith(" ˅", StringComparison.Ordinal))
                     {
                         newText = originalText;
                     }
-                    else if (originalText.EndsWith(" ˄"))
+                    else if (originalText.EndsWith(" ˄", StringComparison.Ordinal))
                     {
                         newText = originalText.Replace(" ˄", " ˅");
                     }
