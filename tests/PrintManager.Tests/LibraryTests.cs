@@ -39,6 +39,7 @@ namespace Print.Manager.Tests
             GenericPrinter.Print(photo, "Photo6R", GenericPrinter.EOrientation.Portrait, "A4", "", 2);
             Assert.True(WaitFor(() => Printed("Photo6R") == printed + 1));
             Assert.False(WaitFor(() => Printed("Photo6R") > printed + 1, 2));
+            File.Delete(empty);
         }
 
         [Fact]

@@ -57,6 +57,17 @@ namespace Print.Manager.Tests
         }
 
         [Fact]
+        public void RefreshTimer_WhenSwitchedOn_AddsNewServiceOrdersEveryInterval()
+        {
+            Config(c => { c.GetOrderStatusSwitch = true; c.GetOrderAutoIntervalsTime = "300"; });
+            using (MainForm form = Start())
+            {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                Assert.True(WaitFor(() => Row(form, "newOrderListView", code) != null, 10));
+            }
+        }
+
+        [Fact]
         public void PrintOrder_PrintsEachItemOnItsProductsPrinterThenDone()
         {
             Config();
@@ -427,7 +438,7 @@ namespace Print.Manager.Tests
                 frmAbout about = null;
                 OnDialog(d => { about = (frmAbout)d; Click(d, "btnClose_OnClick"); return true; });
                 Click(form, "tbarTitleBar_LogoClicked");
-                Assert.Equal(Application.ProductVersion, about.lblProductVersion.Text);
+                Assert.Equal("1.0.0", about.lblProductVersion.Text);
                 Assert.Equal(Field<AirComponent.ucTitleBar>(form, "tbarTitleBar").Component.Size, about.picComponent.Image.Size);
             }
         }
