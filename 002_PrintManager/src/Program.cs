@@ -263,6 +263,14 @@ namespace Print.Manager
             return null;
         }
 
+        /// <summary>
+        /// The error log's line for a photo that no printer takes.
+        /// </summary>
+        private static string NoPrinter(string photo, string productType)
+        {
+            return string.Format("{0}: no enabled, online printer for product \"{1}\".\r\n", photo, productType);
+        }
+
         private static GenericPrinter.EOrientation Orientation(CGenericPrinter printer)
         {
             return printer.Orientation == CGenericPrinter.EOrientation.Portrait ? GenericPrinter.EOrientation.Portrait : GenericPrinter.EOrientation.Landscape;
@@ -280,12 +288,13 @@ namespace Print.Manager
             try
             {
                 string errors = "";
-                List<OrderItem> keychainItems = order.OrderItems.Where(i => i.ProductName == config.ProductName && i.QuantityLeft() > 0).ToList();
+                string keychainProduct = config.ProductName;
+                List<OrderItem> keychainItems = order.OrderItems.Where(i => i.ProductName == keychainProduct && i.QuantityLeft() > 0).ToList();
                 if (keychainItems.Count > 0)
                 {
                     errors += PrintKeychains(order, keychainItems);
                 }
-                foreach (OrderItem item in order.OrderItems.Where(i => i.ProductName != config.ProductName))
+                foreach (OrderItem item in order.OrderItems.Where(i => i.ProductName != keychainProduct))
                 {
                     if (IsStopped(order))
                     {
@@ -299,7 +308,7 @@ namespace Print.Manager
                     CGenericPrinter printer = FindPrinter(item.ProductName);
                     if (printer == null)
                     {
-                        errors += string.Format("{0}: no enabled, online printer for product \"{1}\".\r\n", item.NormalFileName, item.ProductName);
+                        errors += NoPrinter(item.NormalFileName, item.ProductName);
                         continue;
                     }
                     string paperSize = repository.queryPrinterSize(apiPath, Param("productName", item.ProductName));
@@ -368,7 +377,7 @@ namespace Print.Manager
                 CGenericPrinter printer = FindPrinter(sheet.PrintSize);
                 if (printer == null)
                 {
-                    errors += string.Format("{0}: no enabled, online printer for product \"{1}\".\r\n", sheet.FilePath, sheet.PrintSize);
+                    errors += NoPrinter(sheet.FilePath, sheet.PrintSize);
                     continue;
                 }
                 string paperSize = repository.queryPrinterSize(apiPath, Param("productName", sheet.PrintSize));
