@@ -1701,7 +1701,7 @@ namespace Print.Manager.UI
 
                         string strdataPro = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId.ToString() + "\"}";
                         Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataPro);
-                        ListViewItem item3 = CreateOrderListViewItem(newDataDo);
+                        ListViewItem item3 = CreatePrintingOrderListViewItem(newDataDo);
                         this.printingOrderListViewItems.Add(orderId, item3);
                         this.printingOrderListView.Items.Add(item3);
                     }
@@ -1797,7 +1797,7 @@ namespace Print.Manager.UI
 
                                 string strdataPro = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text + "\"}";
                                 Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataPro);
-                                ListViewItem item3 = CreateOrderListViewItem(newDataDo);
+                                ListViewItem item3 = CreatePrintingOrderListViewItem(newDataDo);
                                 this.printingOrderListViewItems.Add(items.SubItems[5].Text.ToString(), item3);
                                 this.printingOrderListView.Items.Add(item3);
                             }
@@ -3086,7 +3086,7 @@ namespace Print.Manager.UI
             this.errorOrderToolStrip.Name = "errorOrderToolStrip";
             this.errorOrderToolStrip.Size = new System.Drawing.Size(1348, 25);
             this.errorOrderToolStrip.TabIndex = 8;
-            this.errorOrderToolStrip.Visible = true;
+            this.errorOrderToolStrip.Visible = false;
             // 
             // stopErrorPrintingToolStripButton
             // 
