@@ -2,7 +2,7 @@
 # Stand-in for the shop's printers: starts CUPS when it is not running and adds a cups-pdf queue
 # for every printer that config.xml names (the generic printers and the ticket printer), so each
 # print lands as a PDF in $PDF_DIR (default /tmp/PrintManager/PDF), one file a job.
-# Usage: stubs/printers.sh [config.xml]
+# Usage: [CUPSD_PID_FILE=file] stubs/printers.sh [config.xml]
 set -e
 config=${1:-$(dirname "$0")/../002_PrintManager/config.xml}
 PDF_DIR=${PDF_DIR:-/tmp/PrintManager/PDF}
@@ -13,7 +13,8 @@ if ! grep -q "^Out $PDF_DIR\$" "$conf"; then
   printf 'Out %s\nAnonDirName %s\nLabel 1\n' "$PDF_DIR" "$PDF_DIR" >> "$conf"
 fi
 if ! lpstat -r 2>/dev/null | grep -q "is running"; then
-  mkdir -p /run/cups && cupsd
+  # Started in the foreground and left running; its process id goes to $CUPSD_PID_FILE if set.
+  mkdir -p /run/cups && { cupsd -f >/dev/null 2>&1 & echo $! > "${CUPSD_PID_FILE:-/dev/null}"; }
   for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.2; done
 fi
 names=$(python3 - "$config" <<'PY'

@@ -48,7 +48,16 @@ namespace PrintSystemApi
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex);
-                    Reply(context, 400, Encoding.UTF8.GetBytes(new JObject { ["error"] = ex.Message }.ToString()), "application/json");
+                    try
+                    {
+                        Reply(context, 400, Encoding.UTF8.GetBytes(new JObject { ["error"] = ex.Message }.ToString()), "application/json");
+                    }
+                    catch (Exception failed)
+                    {
+                        // The reply had begun (the client went away while it was written): drop the request.
+                        Console.WriteLine(failed);
+                        context.Response.Abort();
+                    }
                 }
             }
         }
