@@ -16,8 +16,14 @@ using static Print.Manager.Tests.Env;
 
 namespace Print.Manager.Tests
 {
-    public class LibraryTests
+    [Collection("Program")]
+    public class LibraryTests : IDisposable
     {
+        public void Dispose()
+        {
+            CloseAll();
+        }
+
         [Fact]
         public void GetPrinterStatus_IdleQueueOnline_DisabledOrUnknownOffline()
         {
@@ -108,14 +114,14 @@ namespace Print.Manager.Tests
             {
                 c.FontSize = 9.5f;
                 c.GetOrderAutoIntervalsTime = "5000";
-                c.UseGenericPrinter = true;
-                c.ApiPath = "http://127.0.0.1:9999";
+                c.UseGenericPrinter = false;
+                c.ApiPath = "http://localhost:9999";
             });
             var read = new Configuration("config.xml");
             Assert.Equal(9.5f, read.FontSize);
             Assert.Equal("5000", read.GetOrderAutoIntervalsTime);
-            Assert.True(read.GenericPrintMode);
-            Assert.Equal("127.0.0.1", read.ApiHost);
+            Assert.False(read.GenericPrintMode);
+            Assert.Equal("localhost", read.ApiHost);
             File.WriteAllText("config.xml", File.ReadAllText("config.xml").Replace("<AutoPrint value=\"false\" />", "<AutoPrint value=\"True\" />"));
             read.Reload();
             Assert.False(read.IsAutoMode);
@@ -140,6 +146,8 @@ namespace Print.Manager.Tests
             Assert.Equal(new[] { 2, 1 }, order.OrderItems.Select(i => i.CompletedQuantity));
             Assert.True(order.Collected && order.IsPick);
             Order listed = repository.GetAllOrders(Api, "{\"mark\":\"GetOrders\",\"dealPlatform\":\"onSite\"}")[code];
+            Assert.Equal(listed.OrderDateTime, order.OrderDateTime);
+            Assert.Equal(listed.CreatedDateTime, repository.GetOrdersIn(Api, "{\"mark\":\"GetOrders\",\"dealPlatform\":\"onSite\"}")[code].CreatedDateTime);
             Assert.Equal(OrderState.New, listed.State);
             Assert.Equal("Keychain", listed.OrderItems[1].ProductName);
             repository.DeleteOrder(Api, "{\"mark\":\"DeleteOrder\",\"orderCode\":\"" + code + "\"}");

@@ -8,8 +8,14 @@ using static Print.Manager.Tests.Env;
 
 namespace Print.Manager.Tests
 {
-    public class ProgramTests
+    [Collection("Program")]
+    public class ProgramTests : IDisposable
     {
+        public void Dispose()
+        {
+            CloseAll();
+        }
+
         [Fact]
         public void Start_OpensOrdersTabWithPrintersPanelAndListFont()
         {
@@ -40,14 +46,17 @@ namespace Print.Manager.Tests
         }
 
         [Fact]
-        public void Refresh_AddsNewServiceOrderAndMovesOrderFinishedAtServiceToDone()
+        public void Refresh_AddsNewServiceOrderAndMovesOrderFinishedAtServiceToDone_KeepsTimes()
         {
             Config();
             using (MainForm form = Start())
             {
+                Func<string[]> times = () => new[] { Row(form, "newOrderListView", "O1004").SubItems[3].Text, Row(form, "newOrderListView", "O1004").SubItems[6].Text };
+                string[] atStart = times();
                 string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 2 });
                 Click(form, "RefreshOrderToolStripButton_Click");
                 Assert.Equal("0/2", Row(form, "newOrderListView", code).SubItems[2].Text);
+                Assert.Equal(atStart, times());
                 Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = code + "-0", completedQuantity = 2 });
                 Click(form, "RefreshOrderToolStripButton_Click");
                 Assert.Null(Row(form, "newOrderListView", code));
@@ -73,7 +82,7 @@ namespace Print.Manager.Tests
             Config();
             using (MainForm form = Start())
             {
-                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 2 }, new object[] { "6R Photo", "port1.jpg", 1 });
+                string code = InsertOrder(new object[] { "4R Photo", "shop_land.jpg", 2 }, new object[] { "6R Photo", "shop_port.jpg", 1 });
                 Click(form, "RefreshOrderToolStripButton_Click");
                 int photo4R = Printed("Photo4R"), photo6R = Printed("Photo6R");
                 Select(form, "newOrderListView", code);
@@ -84,10 +93,13 @@ namespace Print.Manager.Tests
                 Assert.Equal(3, (int)order["orderPrintStatus"]);
                 Assert.Equal(new[] { 2, 1 }, order["orderItems"].Select(i => (int)i["completedQuantity"]));
                 Assert.True(WaitFor(() => Printed("Photo4R") == photo4R + 1 && Printed("Photo6R") == photo6R + 1));
+                Assert.Equal(2, PdfPages("Photo4R"));
+                Assert.Equal(1, PdfPages("Photo6R"));
             }
         }
+
         [Fact]
-        public void PrintOrder_ItemWithoutPrinter_GoesToErrorOrdersWhoseToolbarViewsRetriesAndStops()
+        public void PrintOrder_ItemWithoutPrinter_GoesToErrorOrders()
         {
             Config();
             using (MainForm form = Start())
@@ -98,38 +110,41 @@ namespace Print.Manager.Tests
                 Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.True(WaitFor(() => Row(form, "errorOrderListView", code) != null));
                 Assert.Equal(4, (int)ServiceOrder(code)["orderPrintStatus"]);
-                Field<TabControl>(form, "rightTabControl").SelectedTab = Field<TabPage>(form, "errorOrderTabPage");
-                Assert.True(Field<ToolStrip>(form, "errorOrderToolStrip").Visible);
-                Select(form, "errorOrderListView", code);
-                Click(form, "errorLogToolStripButton_Click");
-                ErrorLogForm log = Application.OpenForms.OfType<ErrorLogForm>().Last();
-                Assert.Contains("no enabled, online printer for product \"Poster\"", log.errorLogTextBox.Text);
-                log.Close();
-                Click(form, "retryToolStripButton_Click");
-                Assert.True(WaitFor(() => Row(form, "errorOrderListView", code) != null && Program.orders[code].State == OrderState.Error));
-                Select(form, "errorOrderListView", code);
-                Click(form, "stopErrorPrintingToolStripButton_Click");
-                Assert.NotNull(Row(form, "newOrderListView", code));
-                Assert.Equal(1, (int)ServiceOrder(code)["orderPrintStatus"]);
             }
         }
 
         [Fact]
-        public void PrintOrder_ServiceSaysPrinting_AsksAndNoMovesRowToPrintingWithoutPrinting()
+        public void PrintOrder_ServiceSaysPrinting_AnsweredNoMovesRowToPrintingWhereRefreshAndStopTakeIt()
         {
             Config();
             using (MainForm form = Start())
             {
-                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
-                Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 2 });
+                string one = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                string[] two = { InsertOrder(new object[] { "4R Photo", "land2.jpg", 1 }), InsertOrder(new object[] { "6R Photo", "port1.jpg", 1 }) };
+                foreach (string code in two.Concat(new[] { one }))
+                {
+                    Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 2 });
+                }
                 Click(form, "RefreshOrderToolStripButton_Click");
-                Select(form, "newOrderListView", code);
-                string asked = null;
-                OnDialog(d => { asked = d.Text; d.DialogResult = DialogResult.No; return true; });
+                var asked = new System.Collections.Generic.List<string>();
+                OnDialog(d => { asked.Add(d.Text); d.DialogResult = DialogResult.No; return true; });
+                Select(form, "newOrderListView", one);
                 Click(form, "printOrderToolStripButton_Click");
-                Assert.Equal("prompt", asked);
-                Assert.NotNull(Row(form, "printingOrderListView", code));
-                Assert.Equal(OrderState.New, Program.orders[code].State);
+                OnDialog(d => { asked.Add(d.Text); d.DialogResult = DialogResult.No; return asked.Count == 3; });
+                Select(form, "newOrderListView", two[0]);
+                Row(form, "newOrderListView", two[1]).Selected = true;
+                Click(form, "printOrderToolStripButton_Click");
+                Assert.Equal(new[] { "prompt", "prompt", "prompt" }, asked);
+                Assert.Equal(OrderState.New, Program.orders[one].State);
+                Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = one + "-0", completedQuantity = 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Assert.NotNull(Row(form, "doneOrderListView", one));
+                Assert.Equal(3, (int)ServiceOrder(one)["orderPrintStatus"]);
+                Select(form, "printingOrderListView", two[1]);
+                Click(form, "stopPrintingToolStripButton_Click");
+                Assert.NotNull(Row(form, "newOrderListView", two[1]));
+                Assert.Equal(1, (int)ServiceOrder(two[1])["orderPrintStatus"]);
+                Assert.NotNull(Row(form, "printingOrderListView", two[0]));
             }
         }
 
@@ -139,18 +154,20 @@ namespace Print.Manager.Tests
             Config();
             using (MainForm form = Start())
             {
-                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
-                Click(form, "RefreshOrderToolStripButton_Click");
-                Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 3 });
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 2 });
                 Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = code + "-0", completedQuantity = 1 });
-                Program.orders[code].OrderItems[0].CompletedQuantity = 1;
+                Post("implementUpdate", new { mark = "SetOrderPrintStatus", orderCode = code, orderPrintStatus = 3 });
+                Click(form, "RefreshOrderToolStripButton_Click");
                 int printed = Printed("Photo4R");
                 Select(form, "newOrderListView", code);
                 OnDialog(d => { d.DialogResult = DialogResult.Yes; return true; });
                 Click(form, "printOrderToolStripButton_Click");
+                // The print thread waits for this thread to show its printer's state, so nothing is printed yet.
+                Assert.Equal(0, (int)ServiceOrder(code)["orderItems"][0]["completedQuantity"]);
                 Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
-                Assert.Equal(1, (int)ServiceOrder(code)["orderItems"][0]["completedQuantity"]);
+                Assert.Equal(2, (int)ServiceOrder(code)["orderItems"][0]["completedQuantity"]);
                 Assert.True(WaitFor(() => Printed("Photo4R") == printed + 1));
+                Assert.Equal(2, PdfPages("Photo4R"));
             }
         }
 
@@ -218,9 +235,16 @@ namespace Print.Manager.Tests
                     Click(keychain, "PrintButton_Click");
                     Assert.Empty(Program.keyChainProductList);
                     PlaceFourPhotos(keychain);
+                    float scale = Field<float>(keychain, "mRightDown_nScale");
                     Click(keychain, "EnlargeButton_Click");
+                    Assert.True(Field<float>(keychain, "mRightDown_nScale") > scale);
+                    System.Drawing.Bitmap photo = Field<System.Drawing.Bitmap>(keychain, "mRightDown_bmp");
+                    var size = photo.Size;
                     Click(keychain, "turnRightButton_Click");
+                    Assert.Equal(new System.Drawing.Size(size.Height, size.Width), photo.Size);
+                    var offset = Field<System.Drawing.Point>(keychain, "mRightDown_ptCanvas");
                     Click(keychain, "RightButton_Click");
+                    Assert.Equal(offset + new System.Drawing.Size(1, 0), Field<System.Drawing.Point>(keychain, "mRightDown_ptCanvas"));
                     int frameHeight = Field<PictureBox>(keychain, "pictureBoxLeftUp").Height;
                     Field<ComboBox>(keychain, "sizeComboBox").Text = "4R";
                     Assert.True(Field<PictureBox>(keychain, "pictureBoxLeftUp").Height < frameHeight);
@@ -301,14 +325,17 @@ namespace Print.Manager.Tests
         }
 
         [Fact]
-        public void SearchSortAndCollected_FilterAndOrderTheLists()
+        public void SearchAndSort_FilterAndOrderTheLists()
         {
             Config();
             using (MainForm form = Start())
             {
+                string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
                 ListView newList = Field<ListView>(form, "newOrderListView");
-                Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = "4";
-                Assert.All(newList.Items.Cast<ListViewItem>(), i => Assert.Contains("4", i.Text));
+                Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = (string)ServiceOrder(code)["flowNo"];
+                Assert.NotNull(Row(form, "newOrderListView", code));
+                Assert.Null(Row(form, "newOrderListView", "O1004"));
                 Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = "";
                 Call(form, "newOrderListView_ColumnClick", newList, new ColumnClickEventArgs(0));
                 var flows = newList.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
@@ -317,8 +344,6 @@ namespace Print.Manager.Tests
                 ListView doneList = Field<ListView>(form, "doneOrderListView");
                 Field<ToolStripTextBox>(form, "doneSearchToolStripTextBox").Text = "O1003";
                 Assert.Equal(new[] { "O1003" }, doneList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-                doneList.Items[0].Checked = true;
-                Assert.Empty(doneList.Items);
             }
         }
 

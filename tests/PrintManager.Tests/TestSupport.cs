@@ -2,11 +2,13 @@ using Newtonsoft.Json.Linq;
 using Print.Manager.Data;
 using Print.Manager.UI;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -15,6 +17,21 @@ using Xunit;
 
 namespace Print.Manager.Tests
 {
+    /// <summary>The tests of the program and its libraries, which share its stand-ins.</summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<StandIns>
+    {
+    }
+
+    /// <summary>Stops the print-system stand-in that the tests started, when they end.</summary>
+    public sealed class StandIns : IDisposable
+    {
+        public void Dispose()
+        {
+            Env.StopServer();
+        }
+    }
+
     /// <summary>
     /// Runs the tests in the program's folder (config.xml, postionConfig.xml, image/) with the
     /// stand-ins it needs: the CUPS queues of config.xml and the print-system service on 8765.
@@ -25,6 +42,7 @@ namespace Print.Manager.Tests
         public static readonly string Top;
         private static readonly string originalConfig;
         private static int nextOrder = Environment.TickCount % 100000;
+        private static Process server;
 
         static Env()
         {
@@ -36,10 +54,23 @@ namespace Print.Manager.Tests
             if (new Repository().PostServers(Api + "/api/printerSystem/queryProducts", "{}") == "")
             {
                 var info = new ProcessStartInfo("mono", "PrintSystemApi.exe 8765") { WorkingDirectory = Path.Combine(Top, "stubs/PrintSystemApi/bin/Release/net48"), UseShellExecute = false, RedirectStandardOutput = true };
-                Process server = Process.Start(info);
+                server = Process.Start(info);
                 server.StandardOutput.ReadLine();
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch { } };
             }
+        }
+
+        public static void StopServer()
+        {
+            server?.Kill();
+        }
+
+        /// <summary>Closes what a test left open: the program's refresh timer and the dialog closers.</summary>
+        public static void CloseAll()
+        {
+            ((System.Windows.Forms.Timer)typeof(Program).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Dispose();
+            dialogTimers.ForEach(t => t.Dispose());
+            dialogTimers.Clear();
+            dialogFailure = null;
         }
 
         public static string Run(string file, string args)
@@ -75,11 +106,13 @@ namespace Print.Manager.Tests
         /// <summary>Puts a new order of the given items (product, photo, total) into the service.</summary>
         public static string InsertOrder(params object[][] items)
         {
-            string code = "T" + Interlocked.Increment(ref nextOrder);
+            // Unique in every run, as the stand-in may stay up across runs.
+            string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            int flowNo = Interlocked.Increment(ref nextOrder);
             var order = new JObject
             {
                 ["orderCode"] = code, ["collected"] = false, ["dealPlatform"] = "onSite", ["remark"] = "", ["isPick"] = false,
-                ["flowNo"] = nextOrder, ["orderPrintStatus"] = 1,
+                ["flowNo"] = flowNo, ["orderPrintStatus"] = 1,
                 ["orderItems"] = new JArray(items.Select((item, i) => new JObject
                 {
                     ["itemCode"] = code + "-" + i, ["normalFileName"] = (string)item[1], ["normalFilePath"] = (string)item[1],
@@ -98,6 +131,14 @@ namespace Print.Manager.Tests
             return Run("lpstat", "-W completed -o " + queue).Split('\n').Count(l => l.StartsWith(queue + "-"));
         }
 
+        /// <summary>Pages of the PDF that cups-pdf made of the queue's newest completed job.</summary>
+        public static int PdfPages(string queue)
+        {
+            int job = Run("lpstat", "-W completed -o " + queue).Split('\n').Where(l => l.StartsWith(queue + "-")).Max(l => int.Parse(l.Split(' ')[0].Substring(queue.Length + 1)));
+            string pdf = Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + job + ".pdf").Single();
+            return int.Parse(Regex.Match(Run("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
+        }
+
         /// <summary>Pumps the UI thread until the condition holds or the time is up.</summary>
         public static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
@@ -114,12 +155,14 @@ namespace Print.Manager.Tests
         }
 
         private static Exception dialogFailure;
+        private static readonly List<System.Windows.Forms.Timer> dialogTimers = new List<System.Windows.Forms.Timer>();
 
         /// <summary>Runs the action on the next modal form that opens, from a UI timer; a failure
         /// in it closes the form and is thrown by the next WaitFor.</summary>
         public static void OnDialog(Func<Form, bool> action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            dialogTimers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
