@@ -127,10 +127,9 @@ namespace Print.Manager.Tests
                 }
                 Click(form, "RefreshOrderToolStripButton_Click");
                 var asked = new System.Collections.Generic.List<string>();
-                OnDialog(d => { asked.Add(d.Text); d.DialogResult = DialogResult.No; return true; });
+                OnDialog(d => { asked.Add(d.Text); d.DialogResult = DialogResult.No; return asked.Count == 3; });
                 Select(form, "newOrderListView", one);
                 Click(form, "printOrderToolStripButton_Click");
-                OnDialog(d => { asked.Add(d.Text); d.DialogResult = DialogResult.No; return asked.Count == 3; });
                 Select(form, "newOrderListView", two[0]);
                 Row(form, "newOrderListView", two[1]).Selected = true;
                 Click(form, "printOrderToolStripButton_Click");

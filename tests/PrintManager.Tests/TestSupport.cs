@@ -125,17 +125,22 @@ namespace Print.Manager.Tests
             return code;
         }
 
+        /// <summary>IDs of the completed jobs of a CUPS queue.</summary>
+        private static int[] CompletedJobs(string queue)
+        {
+            return Run("lpstat", "-W completed -o " + queue).Split('\n').Where(l => l.StartsWith(queue + "-")).Select(l => int.Parse(l.Split(' ')[0].Substring(queue.Length + 1))).ToArray();
+        }
+
         /// <summary>Completed jobs of a CUPS queue.</summary>
         public static int Printed(string queue)
         {
-            return Run("lpstat", "-W completed -o " + queue).Split('\n').Count(l => l.StartsWith(queue + "-"));
+            return CompletedJobs(queue).Length;
         }
 
         /// <summary>Pages of the PDF that cups-pdf made of the queue's newest completed job.</summary>
         public static int PdfPages(string queue)
         {
-            int job = Run("lpstat", "-W completed -o " + queue).Split('\n').Where(l => l.StartsWith(queue + "-")).Max(l => int.Parse(l.Split(' ')[0].Substring(queue.Length + 1)));
-            string pdf = Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + job + ".pdf").Single();
+            string pdf = Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + CompletedJobs(queue).Max() + ".pdf").Single();
             return int.Parse(Regex.Match(Run("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
         }
 
