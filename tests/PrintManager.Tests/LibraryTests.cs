@@ -169,7 +169,7 @@ namespace Print.Manager.Tests
 
             Assert.Equal("", repository.PostServers("http://127.0.0.1:1/api/printerSystem/queryOrders", "{}"));
             Assert.ThrowsAny<Exception>(() => repository.GetAllOrders("http://127.0.0.1:1", "{}"));
-            repository.SetOrderPrintStatus("http://127.0.0.1:1", "{}");
+            Assert.Throws<System.Net.WebException>(() => repository.SetOrderPrintStatus("http://127.0.0.1:1", "{}"));
         }
 
         /// <summary>An order whose flowNo is no number.</summary>

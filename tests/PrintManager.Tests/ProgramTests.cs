@@ -57,11 +57,24 @@ namespace Print.Manager.Tests
                 Click(form, "RefreshOrderToolStripButton_Click");
                 Assert.Equal("0/2", Row(form, "newOrderListView", code).SubItems[2].Text);
                 Assert.Equal(atStart, times());
+                string next = InsertOrder(new object[] { "4R Photo", "land2.jpg", 1 });
+                string over = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 }, new object[] { "6R Photo", "port1.jpg", 1 });
+                Click(form, "RefreshOrderToolStripButton_Click");
                 Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = code + "-0", completedQuantity = 2 });
+                Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = next + "-0", completedQuantity = 1 });
+                Post("implementUpdate", new { mark = "SetCompletedQuantity", itemCode = over + "-0", completedQuantity = 2 });
                 Click(form, "RefreshOrderToolStripButton_Click");
                 Assert.Null(Row(form, "newOrderListView", code));
                 Assert.NotNull(Row(form, "doneOrderListView", code));
                 Assert.Equal(3, (int)ServiceOrder(code)["orderPrintStatus"]);
+                Assert.NotNull(Row(form, "doneOrderListView", next));
+                Assert.NotNull(Row(form, "newOrderListView", over));
+                // A done order that prints again gets a printing row that the refresh reads.
+                Program.orders[code].State = OrderState.Printing;
+                form.UpdateOrder(Program.orders[code]);
+                Assert.NotNull(Row(form, "printingOrderListView", code));
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Assert.NotNull(Row(form, "doneOrderListView", code));
             }
         }
 
@@ -200,6 +213,16 @@ namespace Print.Manager.Tests
                 Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
                 Assert.True(WaitFor(() => Printed("Ticket") == tickets + 1));
                 Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+                // A ticket whose photo can't be had fails; the next ticket still starts with its header.
+                string failed = InsertOrder(new object[] { "4R Photo", "missing.jpg", 1, "ticket" });
+                string next = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1, "ticket" });
+                Click(form, "RefreshOrderToolStripButton_Click");
+                form.newOrderListViewItems[failed].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                form.newOrderListViewItems[next].Selected = true;
+                Call(form, "newOrderListView_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(WaitFor(() => Printed("Ticket") == tickets + 2));
+                Assert.Contains("Summary:", PdfText("Ticket"));
             }
         }
 
@@ -338,7 +361,7 @@ namespace Print.Manager.Tests
                 Field<ToolStripTextBox>(form, "newSearchToolStripTextBox").Text = "";
                 Call(form, "newOrderListView_ColumnClick", newList, new ColumnClickEventArgs(0));
                 var flows = newList.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
-                Assert.Equal(flows.OrderByDescending(f => f, StringComparer.CurrentCultureIgnoreCase), flows);
+                Assert.Equal(flows.OrderByDescending(int.Parse), flows);
                 Assert.Equal("No ˅", newList.Columns[0].Text);
                 ListView doneList = Field<ListView>(form, "doneOrderListView");
                 Field<ToolStripTextBox>(form, "doneSearchToolStripTextBox").Text = "O1003";
@@ -373,6 +396,21 @@ namespace Print.Manager.Tests
                 Assert.True(File.Exists(folder + "/Caltalix_" + first + "/6R Photo/" + first + "-1.jpg"));
                 Assert.False(File.Exists(folder + "/Caltalix_" + second + "/4R Photo/" + second + "-0.jpg"));
 
+                // Close during a download stops it before the next photo.
+                string large = InsertOrder(Enumerable.Range(0, 30).Select(i => new object[] { "4R Photo", "shop_land.jpg", 1 }).ToArray());
+                Click(form, "RefreshOrderToolStripButton_Click");
+                Select(form, "newOrderListView", large);
+                System.ComponentModel.BackgroundWorker worker = null;
+                OnDialog(d =>
+                {
+                    worker = Field<System.ComponentModel.BackgroundWorker>(d, "downloadImageBackgroundWorker");
+                    Click(d, "btnClose_OnClick");
+                    return true;
+                });
+                Click(form, "downlaodButton_Click");
+                Assert.True(WaitFor(() => !worker.IsBusy));
+                Assert.True(Directory.GetFiles(folder + "/Caltalix_" + large + "/4R Photo").Length < 30);
+
                 Environment.SetEnvironmentVariable("PATH", Path.Combine(Top, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
                 string explorerLog = "/tmp/PrintManager/explorer.log";
                 File.Delete(explorerLog);
@@ -384,19 +422,23 @@ namespace Print.Manager.Tests
         [Fact]
         public void Options_OkSavesChangedSettingsToConfig_CancelDropsThem()
         {
-            Config();
+            Config(c => c.DealPlatformName = "");
             using (MainForm form = Start())
             {
                 Click(form, "btnOptions_OnClick");
                 OptionForm options = Field<OptionForm>(form, "optionForm");
+                Field<CheckBox>(options, "chkAuto").Checked = true;
+                Click(options, "btnCancel_OnClick");
+                Click(form, "btnOptions_OnClick");
                 Field<TextBox>(options, "TicketPrinterNameTextBox").Text = "Photo4R";
                 Field<TextBox>(options, "downloadImagePathTextBox").Text = "/tmp/PrintManager/Elsewhere";
-                Field<CheckBox>(options, "chkAuto").Checked = true;
+                Field<RadioButton>(options, "onSiteRadioButton").Checked = true;
                 Click(options, "btnOK_OnClick");
                 var saved = new Configuration("config.xml");
                 Assert.Equal("Photo4R", saved.TicketPrinterName);
                 Assert.Equal("/tmp/PrintManager/Elsewhere", saved.DownloadDirectory);
-                Assert.True(saved.IsAutoMode);
+                Assert.False(saved.IsAutoMode);
+                Assert.Equal("onSite", saved.DealPlatformName);
                 Click(form, "btnOptions_OnClick");
                 Field<TextBox>(options, "TicketPrinterNameTextBox").Text = "Ticket";
                 Click(options, "btnCancel_OnClick");

@@ -137,11 +137,22 @@ namespace Print.Manager.Tests
             return CompletedJobs(queue).Length;
         }
 
-        /// <summary>Pages of the PDF that cups-pdf made of the queue's newest completed job.</summary>
+        /// <summary>The PDF that cups-pdf made of the queue's newest completed job.</summary>
+        private static string NewestPdf(string queue)
+        {
+            return Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + CompletedJobs(queue).Max() + ".pdf").Single();
+        }
+
+        /// <summary>Pages of the PDF of the queue's newest completed job.</summary>
         public static int PdfPages(string queue)
         {
-            string pdf = Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + CompletedJobs(queue).Max() + ".pdf").Single();
-            return int.Parse(Regex.Match(Run("pdfinfo", pdf), @"Pages:\s+(\d+)").Groups[1].Value);
+            return int.Parse(Regex.Match(Run("pdfinfo", NewestPdf(queue)), @"Pages:\s+(\d+)").Groups[1].Value);
+        }
+
+        /// <summary>Text of the PDF of the queue's newest completed job.</summary>
+        public static string PdfText(string queue)
+        {
+            return Run("pdftotext", NewestPdf(queue) + " -");
         }
 
         /// <summary>Pumps the UI thread until the condition holds or the time is up.</summary>

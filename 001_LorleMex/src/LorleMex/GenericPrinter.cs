@@ -26,8 +26,8 @@ namespace LorleMex
                                                 };
 
       /// <summary>
-      /// Indexed directly by the Win32_Printer PrinterState value, so the order of entries must not
-      /// change; values outside the array are skipped.
+      /// Indexed by the Win32_Printer PrinterState value less one (0 is Idle, which is skipped),
+      /// so the order of entries must not change; values outside the array are skipped.
       /// </summary>
       private static readonly string[] PState = {
                                                     "Paused",
@@ -374,7 +374,7 @@ namespace LorleMex
                         if( property.Name == "PrinterState" )
                         {
 
-                           int i = Convert.ToInt32( property.Value );
+                           int i = Convert.ToInt32( property.Value ) - 1;
 
                            // Values outside the table are passed over and do not make the printer
                            // count as offline.

@@ -188,8 +188,7 @@ namespace Print.Manager.Data
             return newlist;
         }
         /// <summary>
-        /// Same parsing as GetAllOrders, but duplicate orderCodes make Dictionary.Add throw. That
-        /// exception is outside the try and ends the whole call.
+        /// Same parsing as GetAllOrders: if two orders share a code, the first one wins.
         /// </summary>
         public Dictionary<string,Order> GetOrdersIn(string ApiPath, string param)
         {
@@ -252,7 +251,10 @@ namespace Print.Manager.Data
                     Log.Error("Order information error!  Error orderCode:" + orderCode, e);
                     continue;
                 }
-                orders.Add(order.OrderID, order);
+                if (!orders.ContainsKey(order.OrderID))
+                {
+                    orders.Add(order.OrderID, order);
+                }
             }
             return orders;
         }
@@ -370,19 +372,22 @@ namespace Print.Manager.Data
 
         /// <summary>
         /// All of these update methods post to the same route. The operation is chosen entirely by
-        /// the param body. The reply is ignored, and a failure is only logged by PostServers.
+        /// the param body. The reply is ignored, but a failure, which PostServers logs and answers
+        /// with an empty string, throws WebException so that the caller knows the update was lost.
         /// </summary>
         public void IncrementCompletedQuantity(string ApiPath, string param)
         {
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
         public void SetCompletedQuantity(string ApiPath, string param)
         {
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
 
         public void SetOrderCollected(string ApiPath, string param)
@@ -390,6 +395,7 @@ namespace Print.Manager.Data
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
 
         public void SetOrderIsPick(string ApiPath, string param)
@@ -397,6 +403,7 @@ namespace Print.Manager.Data
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
 
         public void SetOrderPrintStatus(string ApiPath, string param)
@@ -404,6 +411,7 @@ namespace Print.Manager.Data
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
 
         public void DeleteOrder(string ApiPath, string param)
@@ -411,6 +419,7 @@ namespace Print.Manager.Data
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
 
         public void InsetOrder(string ApiPath, string param)
@@ -418,6 +427,7 @@ namespace Print.Manager.Data
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 
             var responseBodyContent = PostServers(apipath, param);
+            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
         }
       
     }

@@ -111,6 +111,12 @@ namespace Print.Manager.UI
                 //遍历图片
                 foreach (var orderItem in order.OrderItems)
                 {
+                    // Close asks the worker to stop: it ends before the next photo.
+                    if (worker.CancellationPending)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     var orderItemDirectory = orderDirectoy + orderItem.ProductName + "\\";
                     bool itemDirectoryInside = orderDirectoryInside && IsWithinDirectory(orderDirectoy, orderItemDirectory);
                     if (itemDirectoryInside && !Directory.Exists(orderItemDirectory))
@@ -193,10 +199,15 @@ namespace Print.Manager.UI
                 request= WebRequest.Create(url) as HttpWebRequest;
             }
             request.Method = "GET";
-            HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-            Stream stream = response.GetResponseStream();
-
-            return Image.FromStream(stream);
+            // The photo is read into memory, which the image keeps, so the response is closed and
+            // its connection freed.
+            using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
+            using (Stream stream = response.GetResponseStream())
+            {
+                MemoryStream memory = new MemoryStream();
+                stream.CopyTo(memory);
+                return Image.FromStream(memory);
+            }
         }
         private static bool CheckValidationResult(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors errors)
         {
@@ -223,8 +234,10 @@ namespace Print.Manager.UI
                 }
                 if (!File.Exists(orderItemDirectory + fileName))
                 {
-                    var image = getUrlImage1(url);
-                    image.Save(Path.GetFullPath(orderItemDirectory + fileName), ImageFormat.Jpeg);
+                    using (var image = getUrlImage1(url))
+                    {
+                        image.Save(Path.GetFullPath(orderItemDirectory + fileName), ImageFormat.Jpeg);
+                    }
                 }
                 return true;
             }

@@ -194,7 +194,7 @@ namespace Print.Manager.UI
                 else
                 {
                     WebRequest request = WebRequest.Create(name);
-                    this.mLeftUp_bmp = (Bitmap)Image.FromStream(request.GetResponse().GetResponseStream());
+                    this.mLeftUp_bmp = (Bitmap)GetWebImage(request);
                 }
                 // Portrait photos are turned to landscape before fitting. The frames are
                 // landscape, so a portrait image would otherwise need a much larger crop.
@@ -235,7 +235,7 @@ namespace Print.Manager.UI
                 else
                 {
                     WebRequest request2 = WebRequest.Create(name);
-                    this.mRightUp_bmp = (Bitmap)Image.FromStream(request2.GetResponse().GetResponseStream());
+                    this.mRightUp_bmp = (Bitmap)GetWebImage(request2);
                 }
                 if (this.mRightUp_bmp.Width < this.mRightUp_bmp.Height)
                 {
@@ -270,7 +270,7 @@ namespace Print.Manager.UI
                 else
                 {
                     WebRequest request3 = WebRequest.Create(name);
-                    this.mLeftDown_bmp = (Bitmap)Image.FromStream(request3.GetResponse().GetResponseStream());
+                    this.mLeftDown_bmp = (Bitmap)GetWebImage(request3);
                 }
                 if (this.mLeftDown_bmp.Width < this.mLeftDown_bmp.Height)
                 {
@@ -305,7 +305,7 @@ namespace Print.Manager.UI
                 else
                 {
                     WebRequest request4 = WebRequest.Create(name);
-                    this.mRightDown_bmp = (Bitmap)Image.FromStream(request4.GetResponse().GetResponseStream());
+                    this.mRightDown_bmp = (Bitmap)GetWebImage(request4);
                 }
                 if (this.mRightDown_bmp.Width < this.mRightDown_bmp.Height)
                 {
@@ -382,7 +382,7 @@ namespace Print.Manager.UI
                     // follows.
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     WebRequest request = WebRequest.Create(path);
-                    this.imglist.Images.Add(Image.FromStream(request.GetResponse().GetResponseStream()));
+                    this.imglist.Images.Add(GetWebImage(request));
                 }
                 // ImageIndex = i relies on images being added to imglist in the same order as
                 // listImageUrl.
@@ -545,6 +545,7 @@ namespace Print.Manager.UI
                     }
                 }
                 graphics.DrawImage(sourceImage, (int) ((targetWidth - width) / 2), (int) ((targetHeight - height) / 2), width, height);
+                graphics.Dispose();
                 return bitmap;
             }
             catch (Exception exception)
@@ -706,11 +707,25 @@ namespace Print.Manager.UI
             // The whole file is copied into memory so the file handle is closed at once. The
             // MemoryStream is left open because GDI+ needs the source stream for the life of an
             // image made by Image.FromStream.
-            using (FileStream stream = new FileStream(path, FileMode.Open))
+            using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 byte[] buffer = new byte[stream.Length];
                 stream.Read(buffer, 0, buffer.Length);
                 return new MemoryStream(buffer);
+            }
+        }
+
+        /// <summary>
+        /// The photo of the web request, read into memory (which the image keeps), so that the
+        /// response is closed and its connection freed.
+        /// </summary>
+        private static Image GetWebImage(WebRequest request)
+        {
+            using (WebResponse response = request.GetResponse())
+            {
+                MemoryStream memory = new MemoryStream();
+                response.GetResponseStream().CopyTo(memory);
+                return Image.FromStream(memory);
             }
         }
 
@@ -762,8 +777,11 @@ namespace Print.Manager.UI
                 if (File.Exists(this.strDirectory + this.tempPath.BackGround))
                 {
                     // load background image and resize it
-                    bitmap = new Bitmap(this.MakeThumbnail(this.strDirectory + this.tempPath.BackGround, this.SizePhoto6R.Width,
-                        this.SizePhoto6R.Height, "HW"));
+                    using (Image thumbnail = this.MakeThumbnail(this.strDirectory + this.tempPath.BackGround, this.SizePhoto6R.Width,
+                        this.SizePhoto6R.Height, "HW"))
+                    {
+                        bitmap = new Bitmap(thumbnail);
+                    }
                     // 300 DPI is metadata only. The pixel size comes from ImageSize.
                     bitmap.SetResolution((float) 300f, (float) 300f);
                 }
@@ -781,8 +799,8 @@ namespace Print.Manager.UI
             }
             using (Graphics g = Graphics.FromImage(bitmap))
             {
-                // White is cleared only without a template, so a loaded background is not wiped.
-                if (!this.AddTempFlag)
+                // White is cleared only without a loaded background, so that one is not wiped.
+                if (!this.AddTempFlag || !File.Exists(this.strDirectory + this.tempPath.BackGround))
                 {
                     g.Clear(Color.White);
                 }
@@ -818,9 +836,11 @@ namespace Print.Manager.UI
                 {
                     using (Image image2 = Image.FromFile(Path.GetFullPath(this.strDirectory + this.tempPath.ForeGround)))
                     {
-                        Bitmap bitmap2 = new Bitmap(image2);
-                        bitmap2.SetResolution((float) 300f, (float) 300f);
-                        g.DrawImage(bitmap2, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                        using (Bitmap bitmap2 = new Bitmap(image2))
+                        {
+                            bitmap2.SetResolution((float) 300f, (float) 300f);
+                            g.DrawImage(bitmap2, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                        }
                     }
                 }
             }            
@@ -861,6 +881,7 @@ namespace Print.Manager.UI
                     }
                     bitmap.Save(Path.GetFullPath(path + str), ImageFormat.Jpeg);
                 }
+                bitmap.Dispose();
                 KeyChainProduct item = new KeyChainProduct {
                     FilePath = path + str,
                     Copies = int.Parse(this.PrintCopy.Value.ToString()),
@@ -1558,6 +1579,9 @@ namespace Print.Manager.UI
                 // needed. The snapshot is static: pans or zooms made while preview is on are not
                 // shown until preview is checked again.
                 this.PhotoPanel.DrawToBitmap(bmp, new Rectangle(0, 0, this.PhotoPanel.Width, this.PhotoPanel.Height));
+                // The snapshot and overlay of the last preview are let go.
+                this.foregroundPictureBox.Image?.Dispose();
+                this.forePanel.BackgroundImage?.Dispose();
                 this.foregroundPictureBox.Image = this.MakeThumbnail(this.strDirectory + this.tempPath.ForeGround, this.PhotoPanel.Width, this.PhotoPanel.Height, "HW");
                 this.forePanel.BackgroundImage = bmp;
                 this.forePanel.Show();

@@ -70,6 +70,12 @@ namespace Print.Manager.UI
                 ListViewItem lvi2 = (ListViewItem)y;
                 if (column == 0) //Order ID
                 {
+                    // The new list holds flow numbers here: those compare as numbers.
+                    int n1, n2;
+                    if (int.TryParse(lvi1.SubItems[column].Text, out n1) && int.TryParse(lvi2.SubItems[column].Text, out n2))
+                    {
+                        return n1.CompareTo(n2);
+                    }
                     return String.Compare(lvi1.SubItems[column].Text, lvi2.SubItems[column].Text, StringComparison.CurrentCultureIgnoreCase);
                 }
                 else if (column == 1) // Quantity
@@ -1008,7 +1014,7 @@ namespace Print.Manager.UI
                     ListViewItem item3 = this.doneOrderListViewItems[order.OrderID];
                     this.doneOrderListViewItems.Remove(order.OrderID);
                     this.doneOrderListView.Items.Remove(item3);
-                    ListViewItem item4 = CreateOrderListViewItem(order);
+                    ListViewItem item4 = CreatePrintingOrderListViewItem(order);
                     this.printingOrderListViewItems.Add(order.OrderID, item4);
                     this.printingOrderListView.Items.Add(item4);
                     this.OnOrderPrintSatus(order.OrderID, 2);//Printing
@@ -1596,6 +1602,8 @@ namespace Print.Manager.UI
                             this.doneOrderListViewItems.Add(newData.OrderID, item2);
                             this.doneOrderListView.Items.Add(item2);
                             this.OnOrderPrintSatus(newData.OrderID, 3);//Done
+                            // The next row has moved up into this index.
+                            i--;
                         }
                     }
                 }
@@ -1616,9 +1624,9 @@ namespace Print.Manager.UI
                         int count = 0;
                         for (int orderindex = 0; orderindex < newData.OrderItems.Count; orderindex++)
                         {
-                            // Unlike the printing loop, this sum is not capped. The same items (5
-                            // of 3) and (0 of 2) give 5 of 5, so the order counts as finished.
-                            isFinishedCount += Convert.ToInt32(newData.OrderItems[orderindex].CompletedQuantity);
+                            // Capped at the item's total as in the printing loop, so items (5 of
+                            // 3) and (0 of 2) give 3 of 5 and the order is not finished.
+                            isFinishedCount += Math.Min(Convert.ToInt32(newData.OrderItems[orderindex].CompletedQuantity), Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity));
 
                             count += Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity);
                         }
@@ -1640,6 +1648,8 @@ namespace Print.Manager.UI
                             this.doneOrderListViewItems.Add(newData.OrderID, item2);
                             this.doneOrderListView.Items.Add(item2);
                             this.OnOrderPrintSatus(newData.OrderID, 3);//Done
+                            // The next row has moved up into this index.
+                            i--;
                         }
 
                     }
@@ -2174,10 +2184,13 @@ namespace Print.Manager.UI
         {
             if (flpPrinters.Controls.Count == 0)
             {
-                StringFormat sf = new StringFormat();
-                sf.Alignment = StringAlignment.Center;
-                sf.LineAlignment = StringAlignment.Center;
-                e.Graphics.DrawString("There are no active printers", new Font(this.Font.FontFamily, 12, FontStyle.Regular, GraphicsUnit.Pixel), new SolidBrush(Color.White), new PointF(flpPrinters.Width / 2, flpPrinters.Height / 2), sf);
+                using (StringFormat sf = new StringFormat())
+                using (Font font = new Font(this.Font.FontFamily, 12, FontStyle.Regular, GraphicsUnit.Pixel))
+                {
+                    sf.Alignment = StringAlignment.Center;
+                    sf.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString("There are no active printers", font, Brushes.White, new PointF(flpPrinters.Width / 2, flpPrinters.Height / 2), sf);
+                }
             }
         }
 
@@ -2434,13 +2447,16 @@ namespace Print.Manager.UI
                 pdTickets.PrinterSettings.PrinterName = config.TicketPrinterName;
                 try
                 {
-                    // Any exception from printing is swallowed. The catch calls the controller's
-                    // OnEndPrint directly and returns, so the state change that asked for the
-                    // ticket still completes.
+                    // An exception from printing is logged. The catch starts the next ticket at its
+                    // header, calls the controller's OnEndPrint directly and returns, so the state
+                    // change that asked for the ticket still completes.
                     pdTickets.Print();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.Error("Ticket of order " + order.OrderID + " could not be printed", ex);
+                    ticketFirstPage = true;
+                    ticketM = 0;
                     pdTickets.PrintController.OnEndPrint(pdTickets, new PrintEventArgs());//这里强制结束任务，修正无法打印的bug
                     return;
                 }
@@ -2530,9 +2546,11 @@ namespace Print.Manager.UI
                 if (ticketOrder.OrderItems[ticketM].IsPrintInTicket)
                 {
                     WebRequest webRequest = WebRequest.Create(ticketOrder.OrderItems[ticketM].NormalHttpFilePath);
-                    WebResponse webResponse = webRequest.GetResponse();
-                    Image img = Image.FromStream(webResponse.GetResponseStream());
-                    e.Graphics.DrawImage(img, new Rectangle(20, ticketY, 240, 180));
+                    using (WebResponse webResponse = webRequest.GetResponse())
+                    using (Image img = Image.FromStream(webResponse.GetResponseStream()))
+                    {
+                        e.Graphics.DrawImage(img, new Rectangle(20, ticketY, 240, 180));
+                    }
                     ticketY += 190;
                     e.Graphics.DrawString(ticketOrder.OrderItems[ticketM].ProductName + " x " + ticketOrder.OrderItems[ticketM].TotalQuantity, new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
                     ticketY += 15;
@@ -2580,11 +2598,14 @@ namespace Print.Manager.UI
             }
         }
 
+        private ToolTip printTip;
+
         private void Printing_Timer_Tick(object sender, EventArgs e)
         {
             if (printingOrderListView.Items.Count > 0)
             {
-                ToolTip printTip = new System.Windows.Forms.ToolTip();
+                // One tooltip serves every tick; the form's components dispose of it.
+                if (printTip == null) printTip = new System.Windows.Forms.ToolTip(this.components);
                 printTip.AutoPopDelay = 4000;
                 printTip.InitialDelay = 500;
                 printTip.ReshowDelay = 500;

@@ -42,7 +42,7 @@ namespace Print.Manager.UI
         /// </summary>
         private void SetupControls()
         {
-            if (formConfig.IsAutoMode) chkAuto.Checked = true;
+            chkAuto.Checked = formConfig.IsAutoMode;
             this.rotateSequenceCheckBox.Checked = formConfig.IsRotateSequence;
             this.fontSizeTextBox.Text = formConfig.FontSize.ToString();
             this.showCollectedCheckBox.Checked = formConfig.ShowCollectedOrders;
@@ -216,7 +216,7 @@ namespace Print.Manager.UI
                 formConfig.DealPlatformName = "online";
                 isUpdated = true;
             }
-            else if (formConfig.DealPlatformName == "online" && this.onSiteRadioButton.Checked)
+            else if (formConfig.DealPlatformName != "onSite" && this.onSiteRadioButton.Checked)
             {
                 formConfig.DealPlatformName = "onSite";
                 isUpdated = true;
