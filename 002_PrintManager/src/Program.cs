@@ -187,9 +187,20 @@ namespace Print.Manager
             repository.SetOrderPrintStatus(apiPath, Param("mark", "SetOrderPrintStatus", "orderCode", orderID, "orderPrintStatus", orderPrintStatus));
         }
 
+        /// <summary>
+        /// An order that the service did not delete stays listed.
+        /// </summary>
         private static void DeleteOrder(string orderID)
         {
-            repository.DeleteOrder(apiPath, Param("mark", "DeleteOrder", "orderCode", orderID));
+            try
+            {
+                repository.DeleteOrder(apiPath, Param("mark", "DeleteOrder", "orderCode", orderID));
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Order " + orderID + " could not be deleted", ex);
+                return;
+            }
             mainForm.RemoveOrder(orders.ContainsKey(orderID) ? orders[orderID] : new Order { OrderID = orderID });
             orders.Remove(orderID);
         }
@@ -203,10 +214,21 @@ namespace Print.Manager
             }
         }
 
+        /// <summary>
+        /// An order whose quantities the service did not reset stays done.
+        /// </summary>
         private static void ResetOrder(string orderID)
         {
             Order order = orders[orderID];
-            ResetCompletedQuantities(order);
+            try
+            {
+                ResetCompletedQuantities(order);
+            }
+            catch (Exception ex)
+            {
+                Log.Error("Order " + orderID + " could not be reset", ex);
+                return;
+            }
             order.State = OrderState.New;
             mainForm.UpdateOrder(order);
         }

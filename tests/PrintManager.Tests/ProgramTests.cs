@@ -319,6 +319,7 @@ namespace Print.Manager.Tests
             using (MainForm form = Start())
             {
                 string code = InsertOrder(new object[] { "4R Photo", "land1.jpg", 1 });
+                string kept = InsertOrder(new object[] { "4R Photo", "land2.jpg", 1 });
                 Click(form, "RefreshOrderToolStripButton_Click");
                 Select(form, "newOrderListView", code);
                 OnDialog(d => { d.DialogResult = DialogResult.Yes; return true; });
@@ -326,6 +327,14 @@ namespace Print.Manager.Tests
                 Assert.Null(ServiceOrder(code));
                 Assert.Null(Row(form, "newOrderListView", code));
                 Assert.False(Program.orders.ContainsKey(code));
+                // An order that the service does not delete stays listed.
+                var apiPath = typeof(Program).GetField("apiPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                apiPath.SetValue(null, "http://127.0.0.1:1");
+                Select(form, "newOrderListView", kept);
+                OnDialog(d => { d.DialogResult = DialogResult.Yes; return true; });
+                Click(form, "deleteOrderToolStripButton_Click");
+                apiPath.SetValue(null, Api);
+                Assert.NotNull(Row(form, "newOrderListView", kept));
             }
         }
 
