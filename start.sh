@@ -4,7 +4,7 @@
 # Build first: dotnet build PrintManager.sln -c Release
 set -e
 top=$(cd "$(dirname "$0")" && pwd)
-app=$top/002_PrintManager/bin/Release/net48
+app=$top/PrintManager/bin/Release/net48
 "$top/stubs/printers.sh" "$app/config.xml" >/dev/null
 if ! curl -s -o /dev/null -X POST -d '{}' http://127.0.0.1:8765/api/printerSystem/queryProducts; then
   (cd "$top/stubs/PrintSystemApi/bin/Release/net48" && exec mono PrintSystemApi.exe 8765 >/tmp/PrintManager/PrintSystemApi.log 2>&1 &)

@@ -4,7 +4,7 @@
 # print lands as a PDF in $PDF_DIR (default /tmp/PrintManager/PDF), one file a job.
 # Usage: [CUPSD_PID_FILE=file] stubs/printers.sh [config.xml]
 set -e
-config=${1:-$(dirname "$0")/../002_PrintManager/config.xml}
+config=${1:-$(dirname "$0")/../PrintManager/config.xml}
 PDF_DIR=${PDF_DIR:-/tmp/PrintManager/PDF}
 mkdir -p "$PDF_DIR" && chmod 1777 "$PDF_DIR"
 conf=/etc/cups/cups-pdf.conf

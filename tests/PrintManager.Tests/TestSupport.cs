@@ -48,7 +48,7 @@ namespace Print.Manager.Tests
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Top = Path.GetFullPath(Path.Combine(Environment.CurrentDirectory, "../../../../.."));
-            originalConfig = File.ReadAllText(Path.Combine(Top, "002_PrintManager/config.xml"));
+            originalConfig = File.ReadAllText(Path.Combine(Top, "PrintManager/config.xml"));
             Run(Path.Combine(Top, "stubs/printers.sh"), "config.xml");
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "IDAutomationHC39M.ttf", true);
             if (new Repository().PostServers(Api + "/api/printerSystem/queryProducts", "{}") == "")
