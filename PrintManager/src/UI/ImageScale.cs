@@ -58,15 +58,14 @@ namespace Print.Manager.UI
         private float mRightUp_nScale;
         private List<OrderItem> orderItemList = new List<OrderItem>();
         private string PhotoPath = string.Empty;
-        private ProductKey productKer6r = new ProductKey();
+        private ProductKey productKey = new ProductKey();
         private List<string> ProductSizeList = new List<string>();
         private float scalef;
         /// <summary>
         /// Amount added to or taken from a frame's scale per zoom click or wheel notch. It is not a
         /// factor. Example: at scale 0.11 a step of 0.001 zooms about 0.9%.
         /// </summary>
-        private float scallRoitFloat = 0.001f;
-        private string scallRatioString;
+        private float scaleStep = 0.001f;
         private ToolTip scallTooltip = new ToolTip();
         private ScreenSize screensize;
         private string orderID;
@@ -111,7 +110,7 @@ namespace Print.Manager.UI
             this.SetIcon();
             // Set before RegistrationEvent, so the TextChanged handler does not run for this
             // value.
-            this.scallTextBox.Text = this.scallRoitFloat.ToString();
+            this.scallTextBox.Text = this.scaleStep.ToString();
             // Handlers are attached after SetIcon and before SetScreenAdaptation.
             // SetScreenAdaptation must run after InitializeComponent because it resizes the
             // designer's controls.
@@ -131,14 +130,14 @@ namespace Print.Manager.UI
         /// <summary>
         /// Initializes the data.
         /// </summary>
-        /// <param name="orderIlList">The order il list.</param>
-        /// <param name="isFormShar">if set to <c>true</c> [is form shar].</param>
-        /// <param name="fromMainSharFilePath">From main shar file path.</param>
-        public void Initdata(List<OrderItem> orderIlList, bool isFormShar, string fromMainSharFilePath)
+        /// <param name="orderItems">The order items.</param>
+        /// <param name="isFromShare">if set to <c>true</c>, the photos come from the share folder.</param>
+        /// <param name="fromShareFilePath">The share folder.</param>
+        public void Initdata(List<OrderItem> orderItems, bool isFromShare, string fromShareFilePath)
         {
-            this.fromSharFilePathFlag = isFormShar;
-            this.fromSharFilePath = fromMainSharFilePath;
-            // fromMainSharFilePath must be non-empty even when isFormShar is false, because its
+            this.fromSharFilePathFlag = isFromShare;
+            this.fromSharFilePath = fromShareFilePath;
+            // fromShareFilePath must be non-empty even when isFromShare is false, because its
             // last character is read unconditionally. A trailing backslash is ensured so relative
             // paths can be appended.
             if (this.fromSharFilePath.Substring(this.fromSharFilePath.Length - 1, 1) != @"\")
@@ -151,7 +150,7 @@ namespace Print.Manager.UI
                 this.orderItemList.Clear();
             }
             // The items are copied, so later changes to the caller's list do not affect this form.
-            orderIlList.ForEach(delegate(OrderItem i)
+            orderItems.ForEach(delegate(OrderItem i)
             {
                 this.orderItemList.Add(i);
             });
@@ -193,8 +192,7 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    WebRequest request = WebRequest.Create(name);
-                    this.mLeftUp_bmp = (Bitmap)GetWebImage(request);
+                    this.mLeftUp_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
                 }
                 // Portrait photos are turned to landscape before fitting. The frames are
                 // landscape, so a portrait image would otherwise need a much larger crop.
@@ -207,21 +205,21 @@ namespace Print.Manager.UI
                 // used, so one axis fills exactly, the other overflows and is centred. Example:
                 // frame 400x332 and bitmap 4000x3000 give ratios 0.1 and 0.1107. 0.1107 is chosen,
                 // the scaled width is 4426 and the x offset is -2013.
-                float num2 = ((float)this.pictureBoxLeftUp.Width) / ((float)this.mLeftUp_bmp.Width);
-                float num3 = ((float)this.pictureBoxLeftUp.Height) / ((float)this.mLeftUp_bmp.Height);
-                if ((num2 - num3) > 0f)
+                float widthRatio = (float)this.pictureBoxLeftUp.Width / this.mLeftUp_bmp.Width;
+                float heightRatio = (float)this.pictureBoxLeftUp.Height / this.mLeftUp_bmp.Height;
+                if ((widthRatio - heightRatio) > 0f)
                 {
-                    this.mLeftUp_nScale = num2;
-                    int num4 = (int)(this.mLeftUp_bmp.Height * this.mLeftUp_nScale);
-                    int num5 = -(num4 - this.pictureBoxLeftUp.Height) / 2;
-                    this.mLeftUp_ptCanvas += new Size(0, num5);
+                    this.mLeftUp_nScale = widthRatio;
+                    int scaledHeight = (int)(this.mLeftUp_bmp.Height * this.mLeftUp_nScale);
+                    int offsetY = -(scaledHeight - this.pictureBoxLeftUp.Height) / 2;
+                    this.mLeftUp_ptCanvas += new Size(0, offsetY);
                 }
                 else
                 {
-                    this.mLeftUp_nScale = num3;
-                    int num6 = (int)(this.mLeftUp_bmp.Width * this.mLeftUp_nScale);
-                    int num7 = -(num6 - this.pictureBoxLeftUp.Width) / 2;
-                    this.mLeftUp_ptCanvas += new Size(num7, 0);
+                    this.mLeftUp_nScale = heightRatio;
+                    int scaledWidth = (int)(this.mLeftUp_bmp.Width * this.mLeftUp_nScale);
+                    int offsetX = -(scaledWidth - this.pictureBoxLeftUp.Width) / 2;
+                    this.mLeftUp_ptCanvas += new Size(offsetX, 0);
                 }
                 this.mLeftUp_ptBmp = new Point(0, 0);
                 this.pictureBoxLeftUp.Invalidate();
@@ -234,29 +232,28 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    WebRequest request2 = WebRequest.Create(name);
-                    this.mRightUp_bmp = (Bitmap)GetWebImage(request2);
+                    this.mRightUp_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mRightUp_bmp.Width < this.mRightUp_bmp.Height)
                 {
                     this.mRightUp_bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
                 }
                 this.mRightUp_ptCanvas = new Point(0, 0);
-                float num8 = ((float)this.pictureBoxRightUp.Width) / ((float)this.mRightUp_bmp.Width);
-                float num9 = ((float)this.pictureBoxRightUp.Height) / ((float)this.mRightUp_bmp.Height);
-                if ((num8 - num9) > 0f)
+                float widthRatio = (float)this.pictureBoxRightUp.Width / this.mRightUp_bmp.Width;
+                float heightRatio = (float)this.pictureBoxRightUp.Height / this.mRightUp_bmp.Height;
+                if ((widthRatio - heightRatio) > 0f)
                 {
-                    this.mRightUp_nScale = num8;
-                    int num10 = (int)(this.mRightUp_bmp.Height * this.mRightUp_nScale);
-                    int num11 = -(num10 - this.pictureBoxRightUp.Height) / 2;
-                    this.mRightUp_ptCanvas += new Size(0, num11);
+                    this.mRightUp_nScale = widthRatio;
+                    int scaledHeight = (int)(this.mRightUp_bmp.Height * this.mRightUp_nScale);
+                    int offsetY = -(scaledHeight - this.pictureBoxRightUp.Height) / 2;
+                    this.mRightUp_ptCanvas += new Size(0, offsetY);
                 }
                 else
                 {
-                    this.mRightUp_nScale = num9;
-                    int num12 = (int)(this.mRightUp_bmp.Width * this.mRightUp_nScale);
-                    int num13 = -(num12 - this.pictureBoxRightUp.Width) / 2;
-                    this.mRightUp_ptCanvas += new Size(num13, 0);
+                    this.mRightUp_nScale = heightRatio;
+                    int scaledWidth = (int)(this.mRightUp_bmp.Width * this.mRightUp_nScale);
+                    int offsetX = -(scaledWidth - this.pictureBoxRightUp.Width) / 2;
+                    this.mRightUp_ptCanvas += new Size(offsetX, 0);
                 }
                 this.mRightUp_ptBmp = new Point(0, 0);
                 this.pictureBoxRightUp.Invalidate();
@@ -269,29 +266,28 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    WebRequest request3 = WebRequest.Create(name);
-                    this.mLeftDown_bmp = (Bitmap)GetWebImage(request3);
+                    this.mLeftDown_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mLeftDown_bmp.Width < this.mLeftDown_bmp.Height)
                 {
                     this.mLeftDown_bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
                 }
                 this.mLeftDown_ptCanvas = new Point(0, 0);
-                float num14 = ((float)this.pictureBoxLeftDown.Width) / ((float)this.mLeftDown_bmp.Width);
-                float num15 = ((float)this.pictureBoxLeftDown.Height) / ((float)this.mLeftDown_bmp.Height);
-                if ((num14 - num15) > 0f)
+                float widthRatio = (float)this.pictureBoxLeftDown.Width / this.mLeftDown_bmp.Width;
+                float heightRatio = (float)this.pictureBoxLeftDown.Height / this.mLeftDown_bmp.Height;
+                if ((widthRatio - heightRatio) > 0f)
                 {
-                    this.mLeftDown_nScale = num14;
-                    int num16 = (int)(this.mLeftDown_bmp.Height * this.mLeftDown_nScale);
-                    int num17 = -(num16 - this.pictureBoxLeftDown.Height) / 2;
-                    this.mLeftDown_ptCanvas += new Size(0, num17);
+                    this.mLeftDown_nScale = widthRatio;
+                    int scaledHeight = (int)(this.mLeftDown_bmp.Height * this.mLeftDown_nScale);
+                    int offsetY = -(scaledHeight - this.pictureBoxLeftDown.Height) / 2;
+                    this.mLeftDown_ptCanvas += new Size(0, offsetY);
                 }
                 else
                 {
-                    this.mLeftDown_nScale = num15;
-                    int num18 = (int)(this.mLeftDown_bmp.Width * this.mLeftDown_nScale);
-                    int num19 = -(num18 - this.pictureBoxLeftDown.Width) / 2;
-                    this.mLeftDown_ptCanvas += new Size(num19, 0);
+                    this.mLeftDown_nScale = heightRatio;
+                    int scaledWidth = (int)(this.mLeftDown_bmp.Width * this.mLeftDown_nScale);
+                    int offsetX = -(scaledWidth - this.pictureBoxLeftDown.Width) / 2;
+                    this.mLeftDown_ptCanvas += new Size(offsetX, 0);
                 }
                 this.mLeftDown_ptBmp = new Point(0, 0);
                 this.pictureBoxLeftDown.Invalidate();
@@ -304,29 +300,28 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    WebRequest request4 = WebRequest.Create(name);
-                    this.mRightDown_bmp = (Bitmap)GetWebImage(request4);
+                    this.mRightDown_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mRightDown_bmp.Width < this.mRightDown_bmp.Height)
                 {
                     this.mRightDown_bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
                 }
                 this.mRightDown_ptCanvas = new Point(0, 0);
-                float num20 = ((float)this.pictureBoxRightDown.Width) / ((float)this.mRightDown_bmp.Width);
-                float num21 = ((float)this.pictureBoxRightDown.Height) / ((float)this.mRightDown_bmp.Height);
-                if ((num20 - num21) > 0f)
+                float widthRatio = (float)this.pictureBoxRightDown.Width / this.mRightDown_bmp.Width;
+                float heightRatio = (float)this.pictureBoxRightDown.Height / this.mRightDown_bmp.Height;
+                if ((widthRatio - heightRatio) > 0f)
                 {
-                    this.mRightDown_nScale = num20;
-                    int num22 = (int)(this.mRightDown_bmp.Height * this.mRightDown_nScale);
-                    int num23 = -(num22 - this.pictureBoxRightDown.Height) / 2;
-                    this.mRightDown_ptCanvas += new Size(0, num23);
+                    this.mRightDown_nScale = widthRatio;
+                    int scaledHeight = (int)(this.mRightDown_bmp.Height * this.mRightDown_nScale);
+                    int offsetY = -(scaledHeight - this.pictureBoxRightDown.Height) / 2;
+                    this.mRightDown_ptCanvas += new Size(0, offsetY);
                 }
                 else
                 {
-                    this.mRightDown_nScale = num21;
-                    int num24 = (int)(this.mRightDown_bmp.Width * this.mRightDown_nScale);
-                    int num25 = -(num24 - this.pictureBoxRightDown.Width) / 2;
-                    this.mRightDown_ptCanvas += new Size(num25, 0);
+                    this.mRightDown_nScale = heightRatio;
+                    int scaledWidth = (int)(this.mRightDown_bmp.Width * this.mRightDown_nScale);
+                    int offsetX = -(scaledWidth - this.pictureBoxRightDown.Width) / 2;
+                    this.mRightDown_ptCanvas += new Size(offsetX, 0);
                 }
                 this.mRightDown_ptBmp = new Point(0, 0);
                 this.pictureBoxRightDown.Invalidate();
@@ -374,7 +369,7 @@ namespace Print.Manager.UI
                 string path = this.listImageUrl[i];
                 if (this.fromSharFilePathFlag)
                 {
-                    this.imglist.Images.Add((Image) this.GetFile(path));
+                    this.imglist.Images.Add(this.GetFile(path));
                 }
                 else
                 {
@@ -386,13 +381,13 @@ namespace Print.Manager.UI
                 }
                 // ImageIndex = i relies on images being added to imglist in the same order as
                 // listImageUrl.
-                ListViewItem item2 = new ListViewItem {
+                ListViewItem listItem = new ListViewItem {
                     ImageIndex = i,
                     Name = path,
                     Text = "Photo_" + i.ToString(),
                     ToolTipText = path
                 };
-                this.listView1.Items.Add(item2);
+                this.listView1.Items.Add(listItem);
             }
             this.listView1.LargeImageList = this.imglist;
         }
@@ -400,10 +395,10 @@ namespace Print.Manager.UI
         /// <summary>
         /// Sets the form size.
         /// </summary>
-        /// <param name="flage">if set to <c>true</c> [flage].</param>
-        private void SetFormSize(bool flage)
+        /// <param name="compact">if set to <c>true</c>, the compact 3/4 layout.</param>
+        private void SetFormSize(bool compact)
         {
-            if (flage)
+            if (compact)
             {
                 foreach (Control current in this.Controls)
                 {
@@ -463,7 +458,7 @@ namespace Print.Manager.UI
                         // Cut example: source 4000x3000 into 960x640. 1.333 is not above 1.5, so
                         // the full width is kept, the height is 4000*640/960 = 2666 and the crop
                         // starts at y 167.
-                        if ((double)image.Width / (double)image.Height > (double)towidth / (double)toheight)
+                        if ((double)image.Width / image.Height > (double)towidth / toheight)
                         {
                             oh = image.Height;
                             ow = image.Height * towidth / toheight;
@@ -544,7 +539,7 @@ namespace Print.Manager.UI
                         width = (height * sourceImage.Width) / sourceImage.Height;
                     }
                 }
-                graphics.DrawImage(sourceImage, (int) ((targetWidth - width) / 2), (int) ((targetHeight - height) / 2), width, height);
+                graphics.DrawImage(sourceImage, (targetWidth - width) / 2, (targetHeight - height) / 2, width, height);
                 graphics.Dispose();
                 return bitmap;
             }
@@ -566,9 +561,9 @@ namespace Print.Manager.UI
 
         private void SetSizeTypeCombox()
         {
-            foreach (string str in this.ProductSizeList)
+            foreach (string sizeType in this.ProductSizeList)
             {
-                this.sizeComboBox.Items.Add(str);
+                this.sizeComboBox.Items.Add(sizeType);
             }
         }
 
@@ -610,13 +605,12 @@ namespace Print.Manager.UI
         /// </summary>
         private void SetScreenAdaptation()
         {
-            Rectangle workingArea = new Rectangle();
-            workingArea = Screen.GetWorkingArea(this);
+            Rectangle workingArea = Screen.GetWorkingArea(this);
             this.screensize.width = workingArea.Width;
             this.screensize.height = workingArea.Height;
-            // 0x5dc is 1500. A working area under 1500 wide or 800 high switches to the 3/4
-            // compact layout. screenFlag is read later by LoadImageList and setPictureBox.
-            if ((this.screensize.width < 0x5dc) || (this.screensize.height < 800))
+            // A working area under 1500 wide or 800 high switches to the 3/4 compact layout.
+            // screenFlag is read later by LoadImageList and setPictureBox.
+            if ((this.screensize.width < 1500) || (this.screensize.height < 800))
             {
                 this.screenFlag = true;
                 this.SetFormSize(true);
@@ -676,21 +670,20 @@ namespace Print.Manager.UI
 
         public void scallTextBox_TextChanged(object sender, EventArgs e)
         {
-            this.scallRatioString = this.scallTextBox.Text;
-            if (!float.TryParse(this.scallRatioString, out this.scallRoitFloat))
+            if (!float.TryParse(this.scallTextBox.Text, out this.scaleStep))
             {
-                this.scallRoitFloat = 0.001f;
+                this.scaleStep = 0.001f;
             }
             // The bound is just below 0.0005, so a typed 0.0005 is not bumped by float rounding.
             // Text that does not parse gives 0.001, and the result is clamped to 0.0005 to 0.3.
             // Parsing uses the current culture's decimal separator.
-            if (0.000499f > this.scallRoitFloat)
+            if (0.000499f > this.scaleStep)
             {
-                this.scallRoitFloat = 0.0005f;
+                this.scaleStep = 0.0005f;
             }
-            if (0.3f < this.scallRoitFloat)
+            if (0.3f < this.scaleStep)
             {
-                this.scallRoitFloat = 0.3f;
+                this.scaleStep = 0.3f;
             }
         }
 
@@ -744,30 +737,30 @@ namespace Print.Manager.UI
 
         public Bitmap Composite()
         {
-            // Finds the part of each bitmap that shows inside its on-screen frame. ef is the
-            // bitmap pixel at the frame's top-left corner (-canvas / scale). size2 is the visible
-            // extent in bitmap pixels. Example: frame 400x332, canvas (-50,0), scale 0.5 gives ef
-            // (100,0), then (450/0.5 - 100, 332/0.5) = (800,664). The same crop is then drawn into
-            // the frame's rectangle in the output.
-            Size size = this.pictureBoxLeftUp.Size - (Size)this.mLeftUp_ptCanvas;
-            PointF ef = new PointF(-((float)this.mLeftUp_ptCanvas.X) / this.mLeftUp_nScale, -((float)this.mLeftUp_ptCanvas.Y) / this.mLeftUp_nScale);
-            Size size2 = (Size)Point.Round(new PointF(((float)size.Width) / this.mLeftUp_nScale, ((float)size.Height) / this.mLeftUp_nScale)) - (Size)Point.Round(ef);
-            Size size3 = this.pictureBoxRightUp.Size - (Size)this.mRightUp_ptCanvas;
-            PointF ef2 = new PointF(-((float)this.mRightUp_ptCanvas.X) / this.mRightUp_nScale, -((float)this.mRightUp_ptCanvas.Y) / this.mRightUp_nScale);
-            Size size4 = (Size)Point.Round(new PointF(((float)size3.Width) / this.mRightUp_nScale, ((float)size3.Height) / this.mRightUp_nScale)) - (Size)Point.Round(ef2);
-            Size size5 = this.pictureBoxLeftDown.Size - (Size)this.mLeftDown_ptCanvas;
-            PointF ef3 = new PointF(-((float)this.mLeftDown_ptCanvas.X) / this.mLeftDown_nScale, -((float)this.mLeftDown_ptCanvas.Y) / this.mLeftDown_nScale);
-            Size size6 = (Size)Point.Round(new PointF(((float)size5.Width) / this.mLeftDown_nScale, ((float)size5.Height) / this.mLeftDown_nScale)) - (Size)Point.Round(ef3);
-            Size size7 = this.pictureBoxRightDown.Size - (Size)this.mRightDown_ptCanvas;
-            PointF ef4 = new PointF(-((float)this.mRightDown_ptCanvas.X) / this.mRightDown_nScale, -((float)this.mRightDown_ptCanvas.Y) / this.mRightDown_nScale);
-            Size size8 = (Size)Point.Round(new PointF(((float)size7.Width) / this.mRightDown_nScale, ((float)size7.Height) / this.mRightDown_nScale)) - (Size)Point.Round(ef4);
+            // Finds the part of each bitmap that shows inside its on-screen frame. leftUpStart is
+            // the bitmap pixel at the frame's top-left corner (-canvas / scale), and leftUpEnd is
+            // the frame's bottom-right corner from the bitmap's origin. leftUpCrop is the visible
+            // extent in bitmap pixels. Example: frame 400x332, canvas (-50,0), scale 0.5 gives
+            // leftUpStart (100,0), then (450/0.5 - 100, 332/0.5) = (800,664). The same crop is then
+            // drawn into the frame's rectangle in the output.
+            Size leftUpEnd = this.pictureBoxLeftUp.Size - (Size)this.mLeftUp_ptCanvas;
+            PointF leftUpStart = new PointF(-this.mLeftUp_ptCanvas.X / this.mLeftUp_nScale, -this.mLeftUp_ptCanvas.Y / this.mLeftUp_nScale);
+            Size leftUpCrop = (Size)Point.Round(new PointF(leftUpEnd.Width / this.mLeftUp_nScale, leftUpEnd.Height / this.mLeftUp_nScale)) - (Size)Point.Round(leftUpStart);
+            Size rightUpEnd = this.pictureBoxRightUp.Size - (Size)this.mRightUp_ptCanvas;
+            PointF rightUpStart = new PointF(-this.mRightUp_ptCanvas.X / this.mRightUp_nScale, -this.mRightUp_ptCanvas.Y / this.mRightUp_nScale);
+            Size rightUpCrop = (Size)Point.Round(new PointF(rightUpEnd.Width / this.mRightUp_nScale, rightUpEnd.Height / this.mRightUp_nScale)) - (Size)Point.Round(rightUpStart);
+            Size leftDownEnd = this.pictureBoxLeftDown.Size - (Size)this.mLeftDown_ptCanvas;
+            PointF leftDownStart = new PointF(-this.mLeftDown_ptCanvas.X / this.mLeftDown_nScale, -this.mLeftDown_ptCanvas.Y / this.mLeftDown_nScale);
+            Size leftDownCrop = (Size)Point.Round(new PointF(leftDownEnd.Width / this.mLeftDown_nScale, leftDownEnd.Height / this.mLeftDown_nScale)) - (Size)Point.Round(leftDownStart);
+            Size rightDownEnd = this.pictureBoxRightDown.Size - (Size)this.mRightDown_ptCanvas;
+            PointF rightDownStart = new PointF(-this.mRightDown_ptCanvas.X / this.mRightDown_nScale, -this.mRightDown_ptCanvas.Y / this.mRightDown_nScale);
+            Size rightDownCrop = (Size)Point.Round(new PointF(rightDownEnd.Width / this.mRightDown_nScale, rightDownEnd.Height / this.mRightDown_nScale)) - (Size)Point.Round(rightDownStart);
 
             // Output pixels per panel unit on each axis. Example: SizePhoto6R 1800x1200 and Size6R
             // 960x640 give 1.875 on both axes. Template frame rectangles are in panel units and
             // are multiplied by this to place each photo in the full-size image.
-            PointF scalePoint = new PointF((float)(((double)this.SizePhoto6R.Width) /
-                                                   ((double)this.Size6R.Width)),
-                (float)(((double)this.SizePhoto6R.Height) / ((double)this.Size6R.Height)));
+            PointF scalePoint = new PointF((float)((double)this.SizePhoto6R.Width / this.Size6R.Width),
+                (float)((double)this.SizePhoto6R.Height / this.Size6R.Height));
 
             Bitmap bitmap;
             // Background first, then the four photos, then the overlay stretched over the whole
@@ -783,19 +776,19 @@ namespace Print.Manager.UI
                         bitmap = new Bitmap(thumbnail);
                     }
                     // 300 DPI is metadata only. The pixel size comes from ImageSize.
-                    bitmap.SetResolution((float) 300f, (float) 300f);
+                    bitmap.SetResolution(300f, 300f);
                 }
                 else
                 {
                     bitmap = new Bitmap(this.SizePhoto6R.Width, this.SizePhoto6R.Height, PixelFormat.Format32bppRgb);
-                    bitmap.SetResolution((float) 300f, (float) 300f);
+                    bitmap.SetResolution(300f, 300f);
                 }
             }
             else
             {
                 // create empty white background as default
                 bitmap = new Bitmap(this.SizePhoto6R.Width, this.SizePhoto6R.Height, PixelFormat.Format32bppRgb);
-                bitmap.SetResolution((float) 300f, (float) 300f);
+                bitmap.SetResolution(300f, 300f);
             }
             using (Graphics g = Graphics.FromImage(bitmap))
             {
@@ -807,39 +800,39 @@ namespace Print.Manager.UI
                 g.SmoothingMode = SmoothingMode.HighQuality;
                 // Frame rectangles are truncated to whole output pixels after scaling.
                 g.DrawImage(this.mLeftUp_bmp,
-                    new Rectangle((int) (this.productKer6r.leftUpPro.x * scalePoint.X),
-                        (int) (this.productKer6r.leftUpPro.y * scalePoint.Y),
-                        (int) (this.productKer6r.leftUpPro.width * scalePoint.X),
-                        (int) (this.productKer6r.leftUpPro.height * scalePoint.Y)), ef.X, ef.Y, size2.Width, size2.Height,
+                    new Rectangle((int) (this.productKey.leftUpPro.x * scalePoint.X),
+                        (int) (this.productKey.leftUpPro.y * scalePoint.Y),
+                        (int) (this.productKey.leftUpPro.width * scalePoint.X),
+                        (int) (this.productKey.leftUpPro.height * scalePoint.Y)), leftUpStart.X, leftUpStart.Y, leftUpCrop.Width, leftUpCrop.Height,
                     GraphicsUnit.Pixel);
                 g.DrawImage(this.mRightUp_bmp,
-                    new Rectangle((int) (this.productKer6r.rightUpPro.x * scalePoint.X),
-                        (int) (this.productKer6r.rightUpPro.y * scalePoint.Y),
-                        (int) (this.productKer6r.rightUpPro.width * scalePoint.X),
-                        (int) (this.productKer6r.rightUpPro.height * scalePoint.Y)), ef2.X, ef2.Y, size4.Width,
-                    size4.Height, GraphicsUnit.Pixel);
+                    new Rectangle((int) (this.productKey.rightUpPro.x * scalePoint.X),
+                        (int) (this.productKey.rightUpPro.y * scalePoint.Y),
+                        (int) (this.productKey.rightUpPro.width * scalePoint.X),
+                        (int) (this.productKey.rightUpPro.height * scalePoint.Y)), rightUpStart.X, rightUpStart.Y, rightUpCrop.Width,
+                    rightUpCrop.Height, GraphicsUnit.Pixel);
                 g.DrawImage(this.mLeftDown_bmp,
-                    new Rectangle((int) (this.productKer6r.leftDownPro.x * scalePoint.X),
-                        (int) (this.productKer6r.leftDownPro.y * scalePoint.Y),
-                        (int) (this.productKer6r.leftDownPro.width * scalePoint.X),
-                        (int) (this.productKer6r.leftDownPro.height * scalePoint.Y)), ef3.X, ef3.Y, size6.Width,
-                    size6.Height, GraphicsUnit.Pixel);
+                    new Rectangle((int) (this.productKey.leftDownPro.x * scalePoint.X),
+                        (int) (this.productKey.leftDownPro.y * scalePoint.Y),
+                        (int) (this.productKey.leftDownPro.width * scalePoint.X),
+                        (int) (this.productKey.leftDownPro.height * scalePoint.Y)), leftDownStart.X, leftDownStart.Y, leftDownCrop.Width,
+                    leftDownCrop.Height, GraphicsUnit.Pixel);
                 g.DrawImage(this.mRightDown_bmp,
-                    new Rectangle((int) (this.productKer6r.rightDownPro.x * scalePoint.X),
-                        (int) (this.productKer6r.rightDownPro.y * scalePoint.Y),
-                        (int) (this.productKer6r.rightDownPro.width * scalePoint.X),
-                        (int) (this.productKer6r.rightDownPro.height * scalePoint.Y)), ef4.X, ef4.Y, size8.Width,
-                    size8.Height, GraphicsUnit.Pixel);
+                    new Rectangle((int) (this.productKey.rightDownPro.x * scalePoint.X),
+                        (int) (this.productKey.rightDownPro.y * scalePoint.Y),
+                        (int) (this.productKey.rightDownPro.width * scalePoint.X),
+                        (int) (this.productKey.rightDownPro.height * scalePoint.Y)), rightDownStart.X, rightDownStart.Y, rightDownCrop.Width,
+                    rightDownCrop.Height, GraphicsUnit.Pixel);
                 // The overlay is drawn only when a template is on and its file exists. Otherwise
                 // the photos are the top layer.
                 if (this.AddTempFlag && File.Exists(this.strDirectory + this.tempPath.ForeGround))
                 {
-                    using (Image image2 = Image.FromFile(Path.GetFullPath(this.strDirectory + this.tempPath.ForeGround)))
+                    using (Image foreground = Image.FromFile(Path.GetFullPath(this.strDirectory + this.tempPath.ForeGround)))
                     {
-                        using (Bitmap bitmap2 = new Bitmap(image2))
+                        using (Bitmap foregroundBitmap = new Bitmap(foreground))
                         {
-                            bitmap2.SetResolution((float) 300f, (float) 300f);
-                            g.DrawImage(bitmap2, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                            foregroundBitmap.SetResolution(300f, 300f);
+                            g.DrawImage(foregroundBitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                         }
                     }
                 }
@@ -856,10 +849,10 @@ namespace Print.Manager.UI
                 // Unchecking preview first hides the overlay and clears the panel background
                 // through its CheckStateChanged handler.
                 Bitmap bitmap = this.Composite();
-                bitmap.SetResolution((float) 300f, (float) 300f);
+                bitmap.SetResolution(300f, 300f);
                 // File name is the order id plus the time to the second. Two saves for one order
                 // in the same second get the same name, and Save overwrites.
-                string str = this.orderID + DateTime.Now.ToString("_HHmmss") + ".jpg";
+                string fileName = this.orderID + DateTime.Now.ToString("_HHmmss") + ".jpg";
                 string path;
                 if (this.fromSharFilePathFlag)
                 {
@@ -870,7 +863,7 @@ namespace Print.Manager.UI
                     }
                     // The share output goes under the share root plus the order's folder. The web
                     // case below uses PhotoPath from the config.
-                    bitmap.Save(Path.GetFullPath(path + str), ImageFormat.Jpeg);
+                    bitmap.Save(Path.GetFullPath(path + fileName), ImageFormat.Jpeg);
                 }
                 else
                 {
@@ -879,11 +872,11 @@ namespace Print.Manager.UI
                     {
                         Directory.CreateDirectory(path);
                     }
-                    bitmap.Save(Path.GetFullPath(path + str), ImageFormat.Jpeg);
+                    bitmap.Save(Path.GetFullPath(path + fileName), ImageFormat.Jpeg);
                 }
                 bitmap.Dispose();
                 KeyChainProduct item = new KeyChainProduct {
-                    FilePath = path + str,
+                    FilePath = path + fileName,
                     Copies = int.Parse(this.PrintCopy.Value.ToString()),
                     PrintSize = this.productTextBox.Text
                 };
@@ -1005,150 +998,150 @@ namespace Print.Manager.UI
         {
             // Same anchored zoom as the wheel handler, but around the frame's centre. Offset minus
             // half the frame size is the origin's position relative to the centre.
-            SizeF ef = (Size) this.mLeftUp_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxLeftUp.Width / 2), (int) (this.pictureBoxLeftUp.Height / 2));
-            float width = ef.Width / this.mLeftUp_nScale;
-            float height = ef.Height / this.mLeftUp_nScale;
-            this.mLeftUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            SizeF offset = (Size) this.mLeftUp_ptCanvas - new System.Drawing.Size(this.pictureBoxLeftUp.Width / 2, this.pictureBoxLeftUp.Height / 2);
+            float width = offset.Width / this.mLeftUp_nScale;
+            float height = offset.Height / this.mLeftUp_nScale;
+            this.mLeftUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             // The step is added or taken off, not multiplied, and it is undone if the scale leaves
             // the 0.001 to 3 range. Example: at 0.0015 with step 0.001, 0.0005 is below 0.001, so
             // the scale stays at 0.0015.
-            if ((this.mLeftUp_nScale -= this.scallRoitFloat) < 0.001f)
+            if ((this.mLeftUp_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mLeftUp_nScale += this.scallRoitFloat;
+                this.mLeftUp_nScale += this.scaleStep;
             }
-            this.mLeftUp_ptCanvas.X += (int) ((ef.Width * this.mLeftUp_nScale) - ef.Width);
-            this.mLeftUp_ptCanvas.Y += (int) ((ef.Height * this.mLeftUp_nScale) - ef.Height);
+            this.mLeftUp_ptCanvas.X += (int) ((offset.Width * this.mLeftUp_nScale) - offset.Width);
+            this.mLeftUp_ptCanvas.Y += (int) ((offset.Height * this.mLeftUp_nScale) - offset.Height);
             this.pictureBoxLeftUp.Invalidate();
         }
 
         private void EnlargePictureBoxLeftUp()
         {
-            SizeF ef = (Size) this.mLeftUp_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxLeftUp.Width / 2), (int) (this.pictureBoxLeftUp.Height / 2));
-            float width = ef.Width / this.mLeftUp_nScale;
-            float height = ef.Height / this.mLeftUp_nScale;
-            this.mLeftUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            SizeF offset = (Size) this.mLeftUp_ptCanvas - new System.Drawing.Size(this.pictureBoxLeftUp.Width / 2, this.pictureBoxLeftUp.Height / 2);
+            float width = offset.Width / this.mLeftUp_nScale;
+            float height = offset.Height / this.mLeftUp_nScale;
+            this.mLeftUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             // A step that would pass 3 is reverted, so the scale can stop short of 3. Example: 2.8
             // + 0.3 = 3.1, which reverts to 2.8.
-            if ((this.mLeftUp_nScale += this.scallRoitFloat) > 3f)
+            if ((this.mLeftUp_nScale += this.scaleStep) > 3f)
             {
-                this.mLeftUp_nScale -= this.scallRoitFloat;
+                this.mLeftUp_nScale -= this.scaleStep;
             }
-            this.mLeftUp_ptCanvas.X += (int) ((ef.Width * this.mLeftUp_nScale) - ef.Width);
-            this.mLeftUp_ptCanvas.Y += (int) ((ef.Height * this.mLeftUp_nScale) - ef.Height);
+            this.mLeftUp_ptCanvas.X += (int) ((offset.Width * this.mLeftUp_nScale) - offset.Width);
+            this.mLeftUp_ptCanvas.Y += (int) ((offset.Height * this.mLeftUp_nScale) - offset.Height);
             this.pictureBoxLeftUp.Invalidate();
         }
 
         private void NarrowPictureBoxRightUp()
         {
-            SizeF ef = (Size) this.mRightUp_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxRightUp.Width / 2), (int) (this.pictureBoxRightUp.Height / 2));
-            float width = ef.Width / this.mRightUp_nScale;
-            float height = ef.Height / this.mRightUp_nScale;
-            this.mRightUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mRightUp_nScale -= this.scallRoitFloat) < 0.001f)
+            SizeF offset = (Size) this.mRightUp_ptCanvas - new System.Drawing.Size(this.pictureBoxRightUp.Width / 2, this.pictureBoxRightUp.Height / 2);
+            float width = offset.Width / this.mRightUp_nScale;
+            float height = offset.Height / this.mRightUp_nScale;
+            this.mRightUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mRightUp_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mRightUp_nScale += this.scallRoitFloat;
+                this.mRightUp_nScale += this.scaleStep;
             }
-            this.mRightUp_ptCanvas.X += (int) ((ef.Width * this.mRightUp_nScale) - ef.Width);
-            this.mRightUp_ptCanvas.Y += (int) ((ef.Height * this.mRightUp_nScale) - ef.Height);
+            this.mRightUp_ptCanvas.X += (int) ((offset.Width * this.mRightUp_nScale) - offset.Width);
+            this.mRightUp_ptCanvas.Y += (int) ((offset.Height * this.mRightUp_nScale) - offset.Height);
             this.pictureBoxRightUp.Invalidate();
         }
 
         private void EnlargePictureBoxRightUp()
         {
-            SizeF ef = (Size) this.mRightUp_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxRightUp.Width / 2), (int) (this.pictureBoxRightUp.Height / 2));
-            float width = ef.Width / this.mRightUp_nScale;
-            float height = ef.Height / this.mRightUp_nScale;
-            this.mRightUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mRightUp_nScale += this.scallRoitFloat) > 3f)
+            SizeF offset = (Size) this.mRightUp_ptCanvas - new System.Drawing.Size(this.pictureBoxRightUp.Width / 2, this.pictureBoxRightUp.Height / 2);
+            float width = offset.Width / this.mRightUp_nScale;
+            float height = offset.Height / this.mRightUp_nScale;
+            this.mRightUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mRightUp_nScale += this.scaleStep) > 3f)
             {
-                this.mRightUp_nScale -= this.scallRoitFloat;
+                this.mRightUp_nScale -= this.scaleStep;
             }
-            this.mRightUp_ptCanvas.X += (int) ((ef.Width * this.mRightUp_nScale) - ef.Width);
-            this.mRightUp_ptCanvas.Y += (int) ((ef.Height * this.mRightUp_nScale) - ef.Height);
+            this.mRightUp_ptCanvas.X += (int) ((offset.Width * this.mRightUp_nScale) - offset.Width);
+            this.mRightUp_ptCanvas.Y += (int) ((offset.Height * this.mRightUp_nScale) - offset.Height);
             this.pictureBoxRightUp.Invalidate();
         }
 
         private void NarrowPictureBoxLeftDown()
         {
-            SizeF ef = (Size) this.mLeftDown_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxLeftDown.Width / 2), (int) (this.pictureBoxLeftDown.Height / 2));
-            float width = ef.Width / this.mLeftDown_nScale;
-            float height = ef.Height / this.mLeftDown_nScale;
-            this.mLeftDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mLeftDown_nScale -= this.scallRoitFloat) < 0.001f)
+            SizeF offset = (Size) this.mLeftDown_ptCanvas - new System.Drawing.Size(this.pictureBoxLeftDown.Width / 2, this.pictureBoxLeftDown.Height / 2);
+            float width = offset.Width / this.mLeftDown_nScale;
+            float height = offset.Height / this.mLeftDown_nScale;
+            this.mLeftDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mLeftDown_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mLeftDown_nScale += this.scallRoitFloat;
+                this.mLeftDown_nScale += this.scaleStep;
             }
-            this.mLeftDown_ptCanvas.X += (int) ((ef.Width * this.mLeftDown_nScale) - ef.Width);
-            this.mLeftDown_ptCanvas.Y += (int) ((ef.Height * this.mLeftDown_nScale) - ef.Height);
+            this.mLeftDown_ptCanvas.X += (int) ((offset.Width * this.mLeftDown_nScale) - offset.Width);
+            this.mLeftDown_ptCanvas.Y += (int) ((offset.Height * this.mLeftDown_nScale) - offset.Height);
             this.pictureBoxLeftDown.Invalidate();
         }
 
         private void EnlargePictureBoxLeftDown()
         {
-            SizeF ef = (Size) this.mLeftDown_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxLeftDown.Width / 2), (int) (this.pictureBoxLeftDown.Height / 2));
-            float width = ef.Width / this.mLeftDown_nScale;
-            float height = ef.Height / this.mLeftDown_nScale;
-            this.mLeftDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mLeftDown_nScale += this.scallRoitFloat) > 3f)
+            SizeF offset = (Size) this.mLeftDown_ptCanvas - new System.Drawing.Size(this.pictureBoxLeftDown.Width / 2, this.pictureBoxLeftDown.Height / 2);
+            float width = offset.Width / this.mLeftDown_nScale;
+            float height = offset.Height / this.mLeftDown_nScale;
+            this.mLeftDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mLeftDown_nScale += this.scaleStep) > 3f)
             {
-                this.mLeftDown_nScale -= this.scallRoitFloat;
+                this.mLeftDown_nScale -= this.scaleStep;
             }
-            this.mLeftDown_ptCanvas.X += (int) ((ef.Width * this.mLeftDown_nScale) - ef.Width);
-            this.mLeftDown_ptCanvas.Y += (int) ((ef.Height * this.mLeftDown_nScale) - ef.Height);
+            this.mLeftDown_ptCanvas.X += (int) ((offset.Width * this.mLeftDown_nScale) - offset.Width);
+            this.mLeftDown_ptCanvas.Y += (int) ((offset.Height * this.mLeftDown_nScale) - offset.Height);
             this.pictureBoxLeftDown.Invalidate();
         }
 
         private void NarrowPictureBoxRightDown()
         {
-            SizeF ef = (Size) this.mRightDown_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxRightDown.Width / 2), (int) (this.pictureBoxRightDown.Height / 2));
-            float width = ef.Width / this.mRightDown_nScale;
-            float height = ef.Height / this.mRightDown_nScale;
-            this.mRightDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mRightDown_nScale -= this.scallRoitFloat) < 0.001f)
+            SizeF offset = (Size) this.mRightDown_ptCanvas - new System.Drawing.Size(this.pictureBoxRightDown.Width / 2, this.pictureBoxRightDown.Height / 2);
+            float width = offset.Width / this.mRightDown_nScale;
+            float height = offset.Height / this.mRightDown_nScale;
+            this.mRightDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mRightDown_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mRightDown_nScale += this.scallRoitFloat;
+                this.mRightDown_nScale += this.scaleStep;
             }
-            this.mRightDown_ptCanvas.X += (int) ((ef.Width * this.mRightDown_nScale) - ef.Width);
-            this.mRightDown_ptCanvas.Y += (int) ((ef.Height * this.mRightDown_nScale) - ef.Height);
+            this.mRightDown_ptCanvas.X += (int) ((offset.Width * this.mRightDown_nScale) - offset.Width);
+            this.mRightDown_ptCanvas.Y += (int) ((offset.Height * this.mRightDown_nScale) - offset.Height);
             this.pictureBoxRightDown.Invalidate();
         }
 
         private void EnlargePictureBoxRightDown()
         {
-            SizeF ef = (Size) this.mRightDown_ptCanvas - new System.Drawing.Size((int) (this.pictureBoxRightDown.Width / 2), (int) (this.pictureBoxRightDown.Height / 2));
-            float width = ef.Width / this.mRightDown_nScale;
-            float height = ef.Height / this.mRightDown_nScale;
-            this.mRightDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
-            if ((this.mRightDown_nScale += this.scallRoitFloat) > 3f)
+            SizeF offset = (Size) this.mRightDown_ptCanvas - new System.Drawing.Size(this.pictureBoxRightDown.Width / 2, this.pictureBoxRightDown.Height / 2);
+            float width = offset.Width / this.mRightDown_nScale;
+            float height = offset.Height / this.mRightDown_nScale;
+            this.mRightDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
+            if ((this.mRightDown_nScale += this.scaleStep) > 3f)
             {
-                this.mRightDown_nScale -= this.scallRoitFloat;
+                this.mRightDown_nScale -= this.scaleStep;
             }
-            this.mRightDown_ptCanvas.X += (int) ((ef.Width * this.mRightDown_nScale) - ef.Width);
-            this.mRightDown_ptCanvas.Y += (int) ((ef.Height * this.mRightDown_nScale) - ef.Height);
+            this.mRightDown_ptCanvas.X += (int) ((offset.Width * this.mRightDown_nScale) - offset.Width);
+            this.mRightDown_ptCanvas.Y += (int) ((offset.Height * this.mRightDown_nScale) - offset.Height);
             this.pictureBoxRightDown.Invalidate();
         }
 
@@ -1255,29 +1248,29 @@ namespace Print.Manager.UI
             // new/old scale, so the pixel under the cursor stays put. Example: canvas (-100,0),
             // cursor (200,166), scale 0.5 to 0.6 gives canvas about (-160,-34). Each (int) cast
             // truncates, so the anchor can drift by a pixel per step.
-            SizeF ef = (Size) (this.mLeftUp_ptCanvas - (Size) e.Location);
-            // ef is rescaled to bitmap units here. The add-back after the scale change multiplies
+            SizeF offset = (Size) (this.mLeftUp_ptCanvas - (Size) e.Location);
+            // offset is rescaled to bitmap units here. The add-back after the scale change multiplies
             // it by the new scale.
-            float width = ef.Width / this.mLeftUp_nScale;
-            float height = ef.Height / this.mLeftUp_nScale;
-            this.mLeftUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            float width = offset.Width / this.mLeftUp_nScale;
+            float height = offset.Height / this.mLeftUp_nScale;
+            this.mLeftUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             // Each wheel event is one step whatever the size of Delta. Positive Delta zooms in.
             if (e.Delta > 0)
             {
-                if ((this.mLeftUp_nScale += this.scallRoitFloat) > 3f)
+                if ((this.mLeftUp_nScale += this.scaleStep) > 3f)
                 {
-                    this.mLeftUp_nScale -= this.scallRoitFloat;
+                    this.mLeftUp_nScale -= this.scaleStep;
                 }
             }
-            else if ((this.mLeftUp_nScale -= this.scallRoitFloat) < 0.001f)
+            else if ((this.mLeftUp_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mLeftUp_nScale += this.scallRoitFloat;
+                this.mLeftUp_nScale += this.scaleStep;
             }
-            this.mLeftUp_ptCanvas.X += (int) ((ef.Width * this.mLeftUp_nScale) - ef.Width);
-            this.mLeftUp_ptCanvas.Y += (int) ((ef.Height * this.mLeftUp_nScale) - ef.Height);
+            this.mLeftUp_ptCanvas.X += (int) ((offset.Width * this.mLeftUp_nScale) - offset.Width);
+            this.mLeftUp_ptCanvas.Y += (int) ((offset.Height * this.mLeftUp_nScale) - offset.Height);
             this.pictureBoxLeftUp.Invalidate();
         }
 
@@ -1286,7 +1279,7 @@ namespace Print.Manager.UI
             Graphics graphics = e.Graphics;
             // Screen position = canvas + bitmap position * scale. The transform is reset so later
             // drawing on this Graphics is not affected.
-            graphics.TranslateTransform((float) this.mLeftUp_ptCanvas.X, (float) this.mLeftUp_ptCanvas.Y);
+            graphics.TranslateTransform(this.mLeftUp_ptCanvas.X, this.mLeftUp_ptCanvas.Y);
             graphics.ScaleTransform(this.mLeftUp_nScale, this.mLeftUp_nScale);
             graphics.DrawImage(this.mLeftUp_bmp, (float) this.mLeftUp_ptBmp.X, (float) this.mLeftUp_ptBmp.Y, this.mLeftUp_bmp.Width, this.mLeftUp_bmp.Height);
             graphics.ResetTransform();
@@ -1318,33 +1311,33 @@ namespace Print.Manager.UI
 
         private void pictureBoxLeftDown_MouseWheel(object sender, MouseEventArgs e)
         {
-            SizeF ef = (Size) (this.mLeftDown_ptCanvas - (Size) e.Location);
-            float width = ef.Width / this.mLeftDown_nScale;
-            float height = ef.Height / this.mLeftDown_nScale;
-            this.mLeftDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mLeftDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            SizeF offset = (Size) (this.mLeftDown_ptCanvas - (Size) e.Location);
+            float width = offset.Width / this.mLeftDown_nScale;
+            float height = offset.Height / this.mLeftDown_nScale;
+            this.mLeftDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mLeftDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             if (e.Delta > 0)
             {
-                if ((this.mLeftDown_nScale += this.scallRoitFloat) > 3f)
+                if ((this.mLeftDown_nScale += this.scaleStep) > 3f)
                 {
-                    this.mLeftDown_nScale -= this.scallRoitFloat;
+                    this.mLeftDown_nScale -= this.scaleStep;
                 }
             }
-            else if ((this.mLeftDown_nScale -= this.scallRoitFloat) < 0.001f)
+            else if ((this.mLeftDown_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mLeftDown_nScale += this.scallRoitFloat;
+                this.mLeftDown_nScale += this.scaleStep;
             }
-            this.mLeftDown_ptCanvas.X += (int) ((ef.Width * this.mLeftDown_nScale) - ef.Width);
-            this.mLeftDown_ptCanvas.Y += (int) ((ef.Height * this.mLeftDown_nScale) - ef.Height);
+            this.mLeftDown_ptCanvas.X += (int) ((offset.Width * this.mLeftDown_nScale) - offset.Width);
+            this.mLeftDown_ptCanvas.Y += (int) ((offset.Height * this.mLeftDown_nScale) - offset.Height);
             this.pictureBoxLeftDown.Invalidate();
         }
 
         private void pictureBoxLeftDown_Paint(object sender, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
-            graphics.TranslateTransform((float) this.mLeftDown_ptCanvas.X, (float) this.mLeftDown_ptCanvas.Y);
+            graphics.TranslateTransform(this.mLeftDown_ptCanvas.X, this.mLeftDown_ptCanvas.Y);
             graphics.ScaleTransform(this.mLeftDown_nScale, this.mLeftDown_nScale);
             graphics.DrawImage(this.mLeftDown_bmp, (float) this.mLeftDown_ptBmp.X, (float) this.mLeftDown_ptBmp.Y, this.mLeftDown_bmp.Width, this.mLeftDown_bmp.Height);
             graphics.ResetTransform();
@@ -1376,33 +1369,33 @@ namespace Print.Manager.UI
 
         private void pictureBoxRightUp_MouseWheel(object sender, MouseEventArgs e)
         {
-            SizeF ef = (Size) (this.mRightUp_ptCanvas - (Size) e.Location);
-            float width = ef.Width / this.mRightUp_nScale;
-            float height = ef.Height / this.mRightUp_nScale;
-            this.mRightUp_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightUp_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            SizeF offset = (Size) (this.mRightUp_ptCanvas - (Size) e.Location);
+            float width = offset.Width / this.mRightUp_nScale;
+            float height = offset.Height / this.mRightUp_nScale;
+            this.mRightUp_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightUp_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             if (e.Delta > 0)
             {
-                if ((this.mRightUp_nScale += this.scallRoitFloat) > 3f)
+                if ((this.mRightUp_nScale += this.scaleStep) > 3f)
                 {
-                    this.mRightUp_nScale -= this.scallRoitFloat;
+                    this.mRightUp_nScale -= this.scaleStep;
                 }
             }
-            else if ((this.mRightUp_nScale -= this.scallRoitFloat) < 0.001f)
+            else if ((this.mRightUp_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mRightUp_nScale += this.scallRoitFloat;
+                this.mRightUp_nScale += this.scaleStep;
             }
-            this.mRightUp_ptCanvas.X += (int) ((ef.Width * this.mRightUp_nScale) - ef.Width);
-            this.mRightUp_ptCanvas.Y += (int) ((ef.Height * this.mRightUp_nScale) - ef.Height);
+            this.mRightUp_ptCanvas.X += (int) ((offset.Width * this.mRightUp_nScale) - offset.Width);
+            this.mRightUp_ptCanvas.Y += (int) ((offset.Height * this.mRightUp_nScale) - offset.Height);
             this.pictureBoxRightUp.Invalidate();
         }
 
         private void pictureBoxRightUp_Paint(object sender, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
-            graphics.TranslateTransform((float) this.mRightUp_ptCanvas.X, (float) this.mRightUp_ptCanvas.Y);
+            graphics.TranslateTransform(this.mRightUp_ptCanvas.X, this.mRightUp_ptCanvas.Y);
             graphics.ScaleTransform(this.mRightUp_nScale, this.mRightUp_nScale);
             graphics.DrawImage(this.mRightUp_bmp, (float) this.mRightUp_ptBmp.X, (float) this.mRightUp_ptBmp.Y, this.mRightUp_bmp.Width, this.mRightUp_bmp.Height);
             graphics.ResetTransform();
@@ -1434,33 +1427,33 @@ namespace Print.Manager.UI
 
         private void pictureBoxRightDown_MouseWheel(object sender, MouseEventArgs e)
         {
-            SizeF ef = (Size) (this.mRightDown_ptCanvas - (Size) e.Location);
-            float width = ef.Width / this.mRightDown_nScale;
-            float height = ef.Height / this.mRightDown_nScale;
-            this.mRightDown_ptCanvas.X -= (int) (ef.Width - width);
-            this.mRightDown_ptCanvas.Y -= (int) (ef.Height - height);
-            ef.Width = width;
-            ef.Height = height;
+            SizeF offset = (Size) (this.mRightDown_ptCanvas - (Size) e.Location);
+            float width = offset.Width / this.mRightDown_nScale;
+            float height = offset.Height / this.mRightDown_nScale;
+            this.mRightDown_ptCanvas.X -= (int) (offset.Width - width);
+            this.mRightDown_ptCanvas.Y -= (int) (offset.Height - height);
+            offset.Width = width;
+            offset.Height = height;
             if (e.Delta > 0)
             {
-                if ((this.mRightDown_nScale += this.scallRoitFloat) > 3f)
+                if ((this.mRightDown_nScale += this.scaleStep) > 3f)
                 {
-                    this.mRightDown_nScale -= this.scallRoitFloat;
+                    this.mRightDown_nScale -= this.scaleStep;
                 }
             }
-            else if ((this.mRightDown_nScale -= this.scallRoitFloat) < 0.001f)
+            else if ((this.mRightDown_nScale -= this.scaleStep) < 0.001f)
             {
-                this.mRightDown_nScale += this.scallRoitFloat;
+                this.mRightDown_nScale += this.scaleStep;
             }
-            this.mRightDown_ptCanvas.X += (int) ((ef.Width * this.mRightDown_nScale) - ef.Width);
-            this.mRightDown_ptCanvas.Y += (int) ((ef.Height * this.mRightDown_nScale) - ef.Height);
+            this.mRightDown_ptCanvas.X += (int) ((offset.Width * this.mRightDown_nScale) - offset.Width);
+            this.mRightDown_ptCanvas.Y += (int) ((offset.Height * this.mRightDown_nScale) - offset.Height);
             this.pictureBoxRightDown.Invalidate();
         }
 
         private void pictureBoxRightDown_Paint(object sender, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
-            graphics.TranslateTransform((float) this.mRightDown_ptCanvas.X, (float) this.mRightDown_ptCanvas.Y);
+            graphics.TranslateTransform(this.mRightDown_ptCanvas.X, this.mRightDown_ptCanvas.Y);
             graphics.ScaleTransform(this.mRightDown_nScale, this.mRightDown_nScale);
             graphics.DrawImage(this.mRightDown_bmp, (float) this.mRightDown_ptBmp.X, (float) this.mRightDown_ptBmp.Y, this.mRightDown_bmp.Width, this.mRightDown_bmp.Height);
             graphics.ResetTransform();
@@ -1720,7 +1713,7 @@ namespace Print.Manager.UI
             {
                 this.SizePhoto6R = postion.ImageSize;
                 this.Size6R = postion.WindowContrlSize;
-                this.productKer6r = postion.AllKeyPostionAndSize;
+                this.productKey = postion.AllKeyPostionAndSize;
                 this.productTextBox.Text = postion.productType;
                 this.setPictureBox(postion.AllKeyPostionAndSize, postion.WindowContrlSize);
                 // Changing size clears all four placed photos back to placeholders.
@@ -1736,7 +1729,7 @@ namespace Print.Manager.UI
             {
                 this.SizePhoto6R = postion.ImageSize;
                 this.Size6R = postion.WindowContrlSize;
-                this.productKer6r = postion.AllKeyPostionAndSize;
+                this.productKey = postion.AllKeyPostionAndSize;
                 this.productTextBox.Text = postion.productType;
                 this.setPictureBox(postion.AllKeyPostionAndSize, postion.WindowContrlSize);
                 this.resetPictureBox();
