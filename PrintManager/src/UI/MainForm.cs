@@ -370,7 +370,7 @@ namespace Print.Manager.UI
         private  bool ticketFirstPage = true;
         private  Order ticketOrder;
         private  int ticketY;
-        private  int ticketM;
+        private  int ticketItemIndex;
 
         private Configuration config = new Configuration("config.xml");
 
@@ -1066,7 +1066,7 @@ namespace Print.Manager.UI
             foreach (ucPrinterDetail ptr in flpPrinters.Controls)
             {
                 CGenericPrinter printer = ptr.PrinterClass;
-                printer.Online = ptr.Status == "Online" ? true : false;
+                printer.Online = ptr.Status == "Online";
                 gpList.Add(printer);
             }
             return gpList;
@@ -1083,7 +1083,7 @@ namespace Print.Manager.UI
                 if (ptr.PrinterName == printer.DeviceName)
                 {
                     UpdateGenericPrinterPanel(ptr, printer);
-                    printer.Online = ptr.CurrentState == ucPrinterDetail.PrintState.Ready ? true : false;
+                    printer.Online = ptr.CurrentState == ucPrinterDetail.PrintState.Ready;
                     break;
                 }
             }
@@ -1512,7 +1512,6 @@ namespace Print.Manager.UI
         /// </summary>
         private void doneOrderListView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            String isPhotoBook = e.Item.SubItems[4].Text;
             if (e.Item.Checked == true && !this.formConfig.ShowCollectedOrders)
             {
                 this.doneOrderListView.Items.Remove(e.Item);
@@ -1566,16 +1565,16 @@ namespace Print.Manager.UI
                             // Here the completed quantity is capped at the item's total, so
                             // over-printing one item cannot make up for another. Items (5 done of
                             // 3) and (0 of 2) give 3 of 5, so the order is not finished.
-                            if (Convert.ToInt32(newData.OrderItems[orderindex].CompletedQuantity) < Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity))
+                            if (newData.OrderItems[orderindex].CompletedQuantity < newData.OrderItems[orderindex].TotalQuantity)
                             {
-                                isFinishedCount += Convert.ToInt32(newData.OrderItems[orderindex].CompletedQuantity);
+                                isFinishedCount += newData.OrderItems[orderindex].CompletedQuantity;
                             }
                             else
                             {
-                                isFinishedCount += Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity);
+                                isFinishedCount += newData.OrderItems[orderindex].TotalQuantity;
                             }
 
-                            count += Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity);
+                            count += newData.OrderItems[orderindex].TotalQuantity;
                         }
                         if (isFinishedCount < count)
                         {
@@ -1626,9 +1625,9 @@ namespace Print.Manager.UI
                         {
                             // Capped at the item's total as in the printing loop, so items (5 of
                             // 3) and (0 of 2) give 3 of 5 and the order is not finished.
-                            isFinishedCount += Math.Min(Convert.ToInt32(newData.OrderItems[orderindex].CompletedQuantity), Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity));
+                            isFinishedCount += Math.Min(newData.OrderItems[orderindex].CompletedQuantity, newData.OrderItems[orderindex].TotalQuantity);
 
-                            count += Convert.ToInt32(newData.OrderItems[orderindex].TotalQuantity);
+                            count += newData.OrderItems[orderindex].TotalQuantity;
                         }
                         if (isFinishedCount < count)
                         {
@@ -1709,9 +1708,9 @@ namespace Print.Manager.UI
                         this.newOrderListViewItems.Remove(orderId);
                         this.newOrderListView.Items.Remove(item2);
 
-                        string strdataPro = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId.ToString() + "\"}";
-                        Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataPro);
-                        ListViewItem item3 = CreatePrintingOrderListViewItem(newDataDo);
+                        string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId + "\"}";
+                        Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                        ListViewItem item3 = CreatePrintingOrderListViewItem(serviceOrder);
                         this.printingOrderListViewItems.Add(orderId, item3);
                         this.printingOrderListView.Items.Add(item3);
                     }
@@ -1740,10 +1739,10 @@ namespace Print.Manager.UI
                         this.newOrderListViewItems.Remove(orderId);
                         this.newOrderListView.Items.Remove(item2);
 
-                        string strdataDo = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId.ToString() + "\"}";
-                        Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataDo);
-                        ListViewItem item3 = CreateDoneOrderListViewItem(newDataDo);
-                        this.doneOrderListViewItems.Add(newDataDo.OrderID, item3);
+                        string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId + "\"}";
+                        Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                        ListViewItem item3 = CreateDoneOrderListViewItem(serviceOrder);
+                        this.doneOrderListViewItems.Add(serviceOrder.OrderID, item3);
                         this.doneOrderListView.Items.Add(item3);
                     }
                 }
@@ -1763,10 +1762,10 @@ namespace Print.Manager.UI
                         this.newOrderListViewItems.Remove(orderId);
                         this.newOrderListView.Items.Remove(item2);
 
-                        string strdataerr = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId.ToString() + "\"}";
-                        Order newDataerr= repository.GetOrderbyOrderCode(ApiPath, strdataerr);
-                        ListViewItem item3 = CreateOrderListViewItem(newDataerr);
-                        this.errorOrderListViewItems.Add(newDataerr.OrderID, item3);
+                        string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + orderId + "\"}";
+                        Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                        ListViewItem item3 = CreateOrderListViewItem(serviceOrder);
+                        this.errorOrderListViewItems.Add(serviceOrder.OrderID, item3);
                         this.errorOrderListView.Items.Add(item3);
                     }
                 }
@@ -1778,7 +1777,7 @@ namespace Print.Manager.UI
                 {
                     if (items.Selected)
                     {
-                        string strdata = "{\"appID\":\"" + AppID + "\",\"orderCode\":\"" + items.SubItems[5].Text.ToString() + "\" }";
+                        string strdata = "{\"appID\":\"" + AppID + "\",\"orderCode\":\"" + items.SubItems[5].Text + "\" }";
 
                         int orderStatus = repository.GetOrderStatus(ApiPath, strdata);
 
@@ -1801,14 +1800,14 @@ namespace Print.Manager.UI
                             }
                             else
                             {
-                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text.ToString()];
-                                this.newOrderListViewItems.Remove(items.SubItems[5].Text.ToString());
+                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text];
+                                this.newOrderListViewItems.Remove(items.SubItems[5].Text);
                                 this.newOrderListView.Items.Remove(item2);
 
-                                string strdataPro = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text + "\"}";
-                                Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataPro);
-                                ListViewItem item3 = CreatePrintingOrderListViewItem(newDataDo);
-                                this.printingOrderListViewItems.Add(items.SubItems[5].Text.ToString(), item3);
+                                string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text + "\"}";
+                                Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                                ListViewItem item3 = CreatePrintingOrderListViewItem(serviceOrder);
+                                this.printingOrderListViewItems.Add(items.SubItems[5].Text, item3);
                                 this.printingOrderListView.Items.Add(item3);
                             }
 
@@ -1831,14 +1830,14 @@ namespace Print.Manager.UI
                             else
                             {
 
-                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text.ToString()];
+                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text];
                                 this.newOrderListViewItems.Remove(items.SubItems[5].Text);
                                 this.newOrderListView.Items.Remove(item2);
 
-                                string strdataDo = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text.ToString() + "\"}";
-                                Order newDataDo = repository.GetOrderbyOrderCode(ApiPath, strdataDo);
-                                ListViewItem item3 = CreateDoneOrderListViewItem(newDataDo);
-                                this.doneOrderListViewItems.Add(newDataDo.OrderID, item3);
+                                string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text + "\"}";
+                                Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                                ListViewItem item3 = CreateDoneOrderListViewItem(serviceOrder);
+                                this.doneOrderListViewItems.Add(serviceOrder.OrderID, item3);
                                 this.doneOrderListView.Items.Add(item3);
                             }
                         }
@@ -1854,14 +1853,14 @@ namespace Print.Manager.UI
                             }
                             else
                             {
-                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text.ToString()];
-                                this.newOrderListViewItems.Remove(items.SubItems[5].Text.ToString());
+                                ListViewItem item2 = this.newOrderListViewItems[items.SubItems[5].Text];
+                                this.newOrderListViewItems.Remove(items.SubItems[5].Text);
                                 this.newOrderListView.Items.Remove(item2);
 
-                                string strdataerr = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text.ToString() + "\"}";
-                                Order newDataerr = repository.GetOrderbyOrderCode(ApiPath, strdataerr);
-                                ListViewItem item3 = CreateOrderListViewItem(newDataerr);
-                                this.errorOrderListViewItems.Add(newDataerr.OrderID, item3);
+                                string orderParam = "{\"appID\":\"" + AppID + "\",\"mark\":\"GetOrder\",\"orderCode\":\"" + items.SubItems[5].Text + "\"}";
+                                Order serviceOrder = repository.GetOrderbyOrderCode(ApiPath, orderParam);
+                                ListViewItem item3 = CreateOrderListViewItem(serviceOrder);
+                                this.errorOrderListViewItems.Add(serviceOrder.OrderID, item3);
                                 this.errorOrderListView.Items.Add(item3);
                             }
                         }
@@ -2366,9 +2365,7 @@ namespace Print.Manager.UI
         /// </summary>
         private void DownLoadCompletedOrderToolStripButton_Click(object sender, EventArgs e)
         {
-            
-            Environment.GetLogicalDrives();
-            
+
             using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
                 if (Directory.Exists(RemoveRootPath))
@@ -2456,7 +2453,7 @@ namespace Print.Manager.UI
                 {
                     Log.Error("Ticket of order " + order.OrderID + " could not be printed", ex);
                     ticketFirstPage = true;
-                    ticketM = 0;
+                    ticketItemIndex = 0;
                     pdTickets.PrintController.OnEndPrint(pdTickets, new PrintEventArgs());//这里强制结束任务，修正无法打印的bug
                     return;
                 }
@@ -2469,7 +2466,7 @@ namespace Print.Manager.UI
             // Rebuilds ticketSummary by summing TotalQuantity per ProductName. For example, items
             // A x2, B x1 and A x3 give "A x 5" and "B x 1". Returns true only if at least one item
             // has IsPrintInTicket set.
-            bool flag = false;
+            bool hasTicketItem = false;
             ticketSummary.Clear();
             foreach (OrderItem item in order.OrderItems)
             {
@@ -2482,15 +2479,15 @@ namespace Print.Manager.UI
                     ticketSummary.Add(item.ProductName,item.TotalQuantity);
                 }
                 if (item.IsPrintInTicket) {
-                    flag = true;
+                    hasTicketItem = true;
                 }
             }
             // ticketOrder keeps the previous order when nothing is marked. PrintPage must
             // therefore only run after a call here that returned true.
-            if (flag) {//存在要打印的才赋值订单
+            if (hasTicketItem) {//存在要打印的才赋值订单
                 ticketOrder = order;
             }
-            return flag;
+            return hasTicketItem;
         }
 
         //这部分用于打印小票
@@ -2535,24 +2532,24 @@ namespace Print.Manager.UI
                 e.Graphics.DrawString("-------------------------------------", new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
                 ticketY += 15;
                 ticketFirstPage = false;
-                ticketM = 0;
+                ticketItemIndex = 0;
             }
 
-            // ticketM is a field, not a local, because PrintPage runs once per page. It carries
-            // the index of the next order item into the following call. Each marked item takes 220
-            // units of height: 190 for the 240x180 image, then two 15-unit text lines.
-            for (; ticketM < ticketOrder.OrderItems.Count; ticketM++)
+            // ticketItemIndex is a field, not a local, because PrintPage runs once per page. It
+            // carries the index of the next order item into the following call. Each marked item
+            // takes 220 units of height: 190 for the 240x180 image, then two 15-unit text lines.
+            for (; ticketItemIndex < ticketOrder.OrderItems.Count; ticketItemIndex++)
             {
-                if (ticketOrder.OrderItems[ticketM].IsPrintInTicket)
+                if (ticketOrder.OrderItems[ticketItemIndex].IsPrintInTicket)
                 {
-                    WebRequest webRequest = WebRequest.Create(ticketOrder.OrderItems[ticketM].NormalHttpFilePath);
+                    WebRequest webRequest = WebRequest.Create(ticketOrder.OrderItems[ticketItemIndex].NormalHttpFilePath);
                     using (WebResponse webResponse = webRequest.GetResponse())
                     using (Image img = Image.FromStream(webResponse.GetResponseStream()))
                     {
                         e.Graphics.DrawImage(img, new Rectangle(20, ticketY, 240, 180));
                     }
                     ticketY += 190;
-                    e.Graphics.DrawString(ticketOrder.OrderItems[ticketM].ProductName + " x " + ticketOrder.OrderItems[ticketM].TotalQuantity, new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
+                    e.Graphics.DrawString(ticketOrder.OrderItems[ticketItemIndex].ProductName + " x " + ticketOrder.OrderItems[ticketItemIndex].TotalQuantity, new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
                     ticketY += 15;
                     //绘制一个终止符
                     e.Graphics.DrawString("-------------------------------------", new Font("宋体", 9, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
@@ -2565,7 +2562,7 @@ namespace Print.Manager.UI
                     {
                         // The for loop's increment does not run on break, so the index is advanced
                         // here. Without it the next page would draw the same item again.
-                        ticketM++;
+                        ticketItemIndex++;
                         break;
                     }
                 }
@@ -2574,19 +2571,19 @@ namespace Print.Manager.UI
             // The font file is loaded from the current working directory, not the startup folder,
             // and it is reloaded on every page. If the file is missing, AddFontFile throws and the
             // page is not drawn.
-            PrivateFontCollection PrivateFonts = new PrivateFontCollection();
-            PrivateFonts.AddFontFile(Directory.GetCurrentDirectory() + "\\IDAutomationHC39M.ttf");
+            PrivateFontCollection privateFonts = new PrivateFontCollection();
+            privateFonts.AddFontFile(Directory.GetCurrentDirectory() + "\\IDAutomationHC39M.ttf");
             // The order ID is drawn between asterisks in the loaded font. This happens at the
             // bottom of every page, continuation pages included.
-            e.Graphics.DrawString("*" + ticketOrder.OrderID + "*", new Font(PrivateFonts.Families[0], 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
+            e.Graphics.DrawString("*" + ticketOrder.OrderID + "*", new Font(privateFonts.Families[0], 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))), new SolidBrush(Color.Black), 20, ticketY, new StringFormat());
             ticketY += 20;
 
 
             
             // More pages are requested while any item index remains, whether or not those items
-            // are marked for the ticket. The last page resets ticketFirstPage and ticketM so the
-            // next ticket starts with a header again.
-            if (ticketM < ticketOrder.OrderItems.Count)
+            // are marked for the ticket. The last page resets ticketFirstPage and ticketItemIndex so
+            // the next ticket starts with a header again.
+            if (ticketItemIndex < ticketOrder.OrderItems.Count)
             {
                 e.HasMorePages = true;
             }
@@ -2594,7 +2591,7 @@ namespace Print.Manager.UI
             {
                 e.HasMorePages = false;
                 ticketFirstPage = true;
-                ticketM = 0;
+                ticketItemIndex = 0;
             }
         }
 
@@ -2680,7 +2677,7 @@ namespace Print.Manager.UI
                 {
                     if (items.Selected)
                     {
-                        string OrderId = items.SubItems[5].Text.ToString();
+                        string OrderId = items.SubItems[5].Text;
                         if (Program.orders.ContainsKey(OrderId))
                         {
                             downloadForm.AddOrder(Program.orders[OrderId]);
@@ -2715,7 +2712,7 @@ namespace Print.Manager.UI
                 {
                     if (items.Selected)
                     {
-                        string OrderId = items.SubItems[5].Text.ToString();
+                        string OrderId = items.SubItems[5].Text;
                         if (Program.orders.ContainsKey(OrderId))
                         {
                             downloadForm.AddOrder(Program.orders[OrderId]);
