@@ -153,7 +153,7 @@ namespace Print.Manager
                     // Both checks lower-case the attribute first, so "True" also counts. The
                     // enabled flag must read exactly "true" to be on, and any orientation other
                     // than "portrait" maps to Landscape. A missing attribute throws on .Value.
-                    returnValue.Add(new CGenericPrinter { ID = node.Attributes["id"].Value, DeviceName = node.Attributes["devicename"].Value, Enabled = node.Attributes["enabled"].Value.ToLower() == "true" ? true : false, ProductType = node.Attributes["producttype"].Value, Orientation = node.Attributes["orientation"].Value.ToLower() == "portrait" ? CGenericPrinter.EOrientation.Portrait : CGenericPrinter.EOrientation.Landscape });
+                    returnValue.Add(new CGenericPrinter { ID = node.Attributes["id"].Value, DeviceName = node.Attributes["devicename"].Value, Enabled = node.Attributes["enabled"].Value.ToLower() == "true", ProductType = node.Attributes["producttype"].Value, Orientation = node.Attributes["orientation"].Value.ToLower() == "portrait" ? CGenericPrinter.EOrientation.Portrait : CGenericPrinter.EOrientation.Landscape });
 
                 }
 
@@ -167,7 +167,7 @@ namespace Print.Manager
                 // entries to delete.
                 List<CGenericPrinter> printerList = this.GenericPrinterList;
                 XmlNode node;
-                XmlNode sibling;
+                XmlNode newNode;
                 XmlAttribute attribute;
 
 
@@ -179,58 +179,54 @@ namespace Print.Manager
 
                     if (node == null)
                     {
-                        sibling = null;
-                        attribute = null;
-
-
                         // A new cfg element gets every attribute slot the file format uses. Only
                         // five are filled here; papersize, papersource, outlet_id, terminal_id and
                         // ticket_id stay empty strings.
-                        sibling = doc.CreateNode(XmlNodeType.Element, "cfg", null);
+                        newNode = doc.CreateNode(XmlNodeType.Element, "cfg", null);
                         attribute = doc.CreateAttribute("id");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("devicename");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("enabled");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("papersize");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("producttype");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("papersource");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("orientation");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("outlet_id");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("terminal_id");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
                         attribute = doc.CreateAttribute("ticket_id");
-                        sibling.Attributes.Append(attribute);
+                        newNode.Attributes.Append(attribute);
 
 
-                        sibling.Attributes["id"].Value = printer.ID.ToString();
-                        sibling.Attributes["devicename"].Value = printer.DeviceName.ToString();
+                        newNode.Attributes["id"].Value = printer.ID.ToString();
+                        newNode.Attributes["devicename"].Value = printer.DeviceName.ToString();
                         // Enabled is written with bool.ToString, giving "True". The getter
                         // lower-cases before comparing, so it still reads back as enabled.
-                        sibling.Attributes["enabled"].Value = printer.Enabled.ToString();
-                        sibling.Attributes["producttype"].Value = printer.ProductType.ToString();
+                        newNode.Attributes["enabled"].Value = printer.Enabled.ToString();
+                        newNode.Attributes["producttype"].Value = printer.ProductType.ToString();
                         // Orientation is written as the enum name, such as "Portrait". The getter
                         // lower-cases it before comparing with "portrait", so it reads back as
                         // saved.
-                        sibling.Attributes["orientation"].Value = printer.Orientation.ToString();
+                        newNode.Attributes["orientation"].Value = printer.Orientation.ToString();
 
 
-                        printerNodes.AppendChild(sibling);
+                        printerNodes.AppendChild(newNode);
 
 
                     }
@@ -264,9 +260,9 @@ namespace Print.Manager
                 // RemoveChild call throws.
                 foreach (CGenericPrinter printer in printerList)
                 {
-                    XmlNode Obsolete_node = doc.SelectSingleNode(string.Format("descendant::Configuration/GenericPrintMode/Printer/cfg[@id='{0}']", printer.ID));
+                    XmlNode obsoleteNode = doc.SelectSingleNode(string.Format("descendant::Configuration/GenericPrintMode/Printer/cfg[@id='{0}']", printer.ID));
 
-                    printerNodes.RemoveChild(Obsolete_node);
+                    printerNodes.RemoveChild(obsoleteNode);
                 }
 
 
@@ -358,7 +354,7 @@ namespace Print.Manager
             get
             {
                 // Same exact-match rule: anything other than "true" is false.
-                return doc.SelectSingleNode("descendant::Configuration/DownloadPhotos/Visible").Attributes["value"].Value == "true" ? true : false;
+                return doc.SelectSingleNode("descendant::Configuration/DownloadPhotos/Visible").Attributes["value"].Value == "true";
             }
 
             set
@@ -396,7 +392,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/TicketPrinter/Name").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/TicketPrinter/Name").Attributes["value"].Value;
             }
             set
             {
@@ -484,7 +480,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookPhotoPath1").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookPhotoPath1").Attributes["value"].Value;
             }
             set
             {
@@ -500,7 +496,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookPhotoPath2").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookPhotoPath2").Attributes["value"].Value;
             }
             set
             {
@@ -516,7 +512,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookName1").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookName1").Attributes["value"].Value;
             }
             set
             {
@@ -532,7 +528,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookName2").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/StoryBookPhoto/StoryBookName2").Attributes["value"].Value;
             }
             set
             {
@@ -548,7 +544,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/GetPictureType/FromShareFilePath").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/GetPictureType/FromShareFilePath").Attributes["value"].Value;
             }
             set
             {
@@ -564,7 +560,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/ApiIP/ApiIPPath").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/ApiIP/ApiIPPath").Attributes["value"].Value;
             }
             set
             {
@@ -589,7 +585,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/Product/ProductName").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/Product/ProductName").Attributes["value"].Value;
             }
             set
             {
@@ -605,7 +601,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/DealPlatform/DealPlatformName").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/DealPlatform/DealPlatformName").Attributes["value"].Value;
             }
             set
             {
@@ -621,7 +617,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/OutLet/OutletId").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/OutLet/OutletId").Attributes["value"].Value;
             }
             set
             {
@@ -637,7 +633,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/ApiIP/AppID").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/ApiIP/AppID").Attributes["value"].Value;
             }
             set
             {
@@ -653,7 +649,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/GetPictureType/IsFromShare").Attributes["value"].Value == "true" ? true : false;
+                return doc.SelectSingleNode("descendant::Configuration/GetPictureType/IsFromShare").Attributes["value"].Value == "true";
             }
             set
             {
@@ -669,7 +665,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/GetOrderStatusSwitch/IsGetOrderAuto").Attributes["value"].Value == "true" ? true : false;
+                return doc.SelectSingleNode("descendant::Configuration/GetOrderStatusSwitch/IsGetOrderAuto").Attributes["value"].Value == "true";
             }
             set
             {
@@ -688,7 +684,7 @@ namespace Print.Manager
         {
             get
             {
-                return doc.SelectSingleNode("descendant::Configuration/GetOrderStatusSwitch/GetOrderAutoIntervals").Attributes["value"].Value; ;
+                return doc.SelectSingleNode("descendant::Configuration/GetOrderStatusSwitch/GetOrderAutoIntervals").Attributes["value"].Value;
             }
             set
             {
