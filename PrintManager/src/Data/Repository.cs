@@ -28,9 +28,8 @@ namespace Print.Manager.Data
                 // These are process-wide settings, so every other request in the process also gets
                 // the raised connection limit and TLS 1.2 only.
                 ServicePointManager.DefaultConnectionLimit = 1000;
-                string postData = param;
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                byte[] requestBytes = System.Text.Encoding.UTF8.GetBytes(postData);
+                byte[] requestBytes = System.Text.Encoding.UTF8.GetBytes(param);
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(strURL);
                 httpWebRequest.Method = "POST";
                 // Ten-second limit on getting the request stream and the response, in
@@ -264,16 +263,16 @@ namespace Print.Manager.Data
         /// </summary>
         public string queryPrinterSize(string ApiPath, string param)
         {
-            List<string> orders = new List<string>();
+            List<string> sizes = new List<string>();
 
             string apipath = ApiPath + "/api/printerSystem/queryPrinterSize";
             string responseBodyContent = PostServers(apipath, param);
             JObject jsonobject = JObject.Parse(responseBodyContent);
             // A missing "printSize" throws NullReferenceException, not an empty result.
-            orders.Add(jsonobject["result"]["printSize"].ToString());
-            if(orders.Count>0)
+            sizes.Add(jsonobject["result"]["printSize"].ToString());
+            if(sizes.Count>0)
             {
-                return orders[0];
+                return sizes[0];
             }
             else
             {
@@ -290,12 +289,12 @@ namespace Print.Manager.Data
             string responseBodyContent = PostServers(apipath, param);
             JObject jsonobject = JObject.Parse(responseBodyContent);
             JArray jarray = JArray.Parse(jsonobject["result"]["productNameArray"].ToString());
-            List<string> orders = new List<string>();
+            List<string> productNames = new List<string>();
             for(int i=0;i< jarray.Count; i++)
             {
-                orders.Add(jsonobject["result"]["productNameArray"][i].ToString());
+                productNames.Add(jsonobject["result"]["productNameArray"][i].ToString());
             }
-            return orders;
+            return productNames;
 
         }
         /// <summary>
