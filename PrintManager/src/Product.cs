@@ -1,6 +1,3 @@
-using static LorleMex.Logger;
-using System.Security.Cryptography;
-
 namespace Print.Manager
 {
     /// <summary>
@@ -46,7 +43,7 @@ namespace Print.Manager
 
         public string FilePath;
         public int Copies;
-        public string PrintSize;
+        public string ProductName;
 
         #endregion
     }

@@ -396,13 +396,13 @@ namespace Print.Manager
             }
             foreach (KeyChainProduct sheet in sheets)
             {
-                CGenericPrinter printer = FindPrinter(sheet.PrintSize);
+                CGenericPrinter printer = FindPrinter(sheet.ProductName);
                 if (printer == null)
                 {
-                    errors += NoPrinter(sheet.FilePath, sheet.PrintSize);
+                    errors += NoPrinter(sheet.FilePath, sheet.ProductName);
                     continue;
                 }
-                string paperSize = repository.queryPrinterSize(apiPath, Param("productName", sheet.PrintSize));
+                string paperSize = repository.queryPrinterSize(apiPath, Param("productName", sheet.ProductName));
                 GenericPrinter.Print(System.IO.Path.GetFullPath(sheet.FilePath), printer.DeviceName, Orientation(printer), paperSize, "", (short)sheet.Copies);
             }
             if (errors == "")

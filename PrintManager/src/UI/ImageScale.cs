@@ -878,7 +878,7 @@ namespace Print.Manager.UI
                 KeyChainProduct item = new KeyChainProduct {
                     FilePath = path + fileName,
                     Copies = int.Parse(this.PrintCopy.Value.ToString()),
-                    PrintSize = this.productTextBox.Text
+                    ProductName = this.productTextBox.Text
                 };
                 Program.keyChainProductList.Add(item);
                 // After queuing, the frames, copy count and scales are reset for the next layout.
