@@ -172,9 +172,9 @@ namespace Print.Manager.UI
             {
                 string[] statusArray = e.UserState as string[];
                 ListViewItem lv = new ListViewItem();
-                lv.Text = statusArray[0].ToString();
-                lv.SubItems.Add(statusArray[1].ToString());
-                lv.SubItems.Add(statusArray[2].ToString());
+                lv.Text = statusArray[0];
+                lv.SubItems.Add(statusArray[1]);
+                lv.SubItems.Add(statusArray[2]);
                 this.downloadStatusListView.Items.Add(lv);
             }
         }
