@@ -48,16 +48,8 @@ namespace Print.Manager.UI
             this.showCollectedCheckBox.Checked = formConfig.ShowCollectedOrders;
             this.chkGeneric.Checked = formConfig.UseGenericPrinter;
             this.defaultTabComboBox.SelectedItem = formConfig.DefaultTab;
-            if (formConfig.IsPrintTicket)
-            {
-                this.IsPrintTicketTrueRadioButton.Checked = formConfig.IsPrintTicket;
-                this.IsPrintTicketFalseRadioButton.Checked = !formConfig.IsPrintTicket;
-            }
-            else
-            {
-                this.IsPrintTicketTrueRadioButton.Checked = formConfig.IsPrintTicket;
-                this.IsPrintTicketFalseRadioButton.Checked = !formConfig.IsPrintTicket;
-            }
+            this.IsPrintTicketTrueRadioButton.Checked = formConfig.IsPrintTicket;
+            this.IsPrintTicketFalseRadioButton.Checked = !formConfig.IsPrintTicket;
             this.TicketPrinterNameTextBox.Text = formConfig.TicketPrinterName;
             this.ApiIPPathTextBox.Text = formConfig.ApiIPPath;
             this.AppIDTextBox.Text = formConfig.AppID;
@@ -74,26 +66,10 @@ namespace Print.Manager.UI
                 this.onlineRadioButton.Checked = true;
             }
             this.OutletIdTextBox.Text = formConfig.OutletId;
-            if (formConfig.IsFromShare)
-            {
-                this.IsFromShareTrueRadioButton.Checked = formConfig.IsFromShare;
-                this.IsFromShareFalseRadioButton.Checked = !formConfig.IsFromShare;
-            }
-            else
-            {
-                this.IsFromShareTrueRadioButton.Checked = formConfig.IsFromShare;
-                this.IsFromShareFalseRadioButton.Checked = !formConfig.IsFromShare;
-            }
-            if (formConfig.IsGetOrderAutoMode)
-            {
-                this.IsGetOrderAutoTrueButton.Checked = formConfig.IsGetOrderAutoMode;
-                this.IsGetOrderAutoFalseButton.Checked = !formConfig.IsGetOrderAutoMode;
-            }
-            else
-            {
-                this.IsGetOrderAutoTrueButton.Checked = formConfig.IsGetOrderAutoMode;
-                this.IsGetOrderAutoFalseButton.Checked = !formConfig.IsGetOrderAutoMode;
-            }
+            this.IsFromShareTrueRadioButton.Checked = formConfig.IsFromShare;
+            this.IsFromShareFalseRadioButton.Checked = !formConfig.IsFromShare;
+            this.IsGetOrderAutoTrueButton.Checked = formConfig.IsGetOrderAutoMode;
+            this.IsGetOrderAutoFalseButton.Checked = !formConfig.IsGetOrderAutoMode;
             this.FromShareFilePathTextBox.Text = formConfig.FromShareFilePath;
             this.GetOrderAutoIntervalsTextBox.Text = formConfig.GetOrderAutoIntervals;
             this.downloadImagePathTextBox.Text = formConfig.DownloadDirectroy;
