@@ -1541,12 +1541,9 @@ namespace Print.Manager.UI
             {
                 this.previewCheckBox.Enabled = true;
                 this.AddTempFlag = true;
-                if (this.AddTempFlag)
-                {
-                    // Needs the configured background file to exist, because Image.FromFile throws
-                    // for a missing file. It is stretched to the current panel size.
-                    this.backGroundImage = this.MakeThumbnail(this.strDirectory + this.tempPath.BackGround, this.PhotoPanel.Width, this.PhotoPanel.Height, "HW");
-                }
+                // Needs the configured background file to exist, because Image.FromFile throws
+                // for a missing file. It is stretched to the current panel size.
+                this.backGroundImage = this.MakeThumbnail(this.strDirectory + this.tempPath.BackGround, this.PhotoPanel.Width, this.PhotoPanel.Height, "HW");
             }
             else
             {
