@@ -262,6 +262,8 @@ namespace Print.Manager.Tests
                     Assert.True(Field<float>(keychain, "mRightDown_nScale") > scale);
                     System.Drawing.Bitmap photo = Field<System.Drawing.Bitmap>(keychain, "mRightDown_bmp");
                     var size = photo.Size;
+                    // The frame has drawn the photo before it is turned.
+                    Field<PictureBox>(keychain, "pictureBoxRightDown").Refresh();
                     Click(keychain, "turnRightButton_Click");
                     Assert.Equal(new System.Drawing.Size(size.Height, size.Width), photo.Size);
                     var offset = Field<System.Drawing.Point>(keychain, "mRightDown_ptCanvas");

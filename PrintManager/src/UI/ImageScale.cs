@@ -709,8 +709,8 @@ namespace Print.Manager.UI
         }
 
         /// <summary>
-        /// The photo of the web request, read into memory (which the image keeps), so that the
-        /// response is closed and its connection freed.
+        /// The photo of the web request, read into memory, so that the response is closed and its
+        /// connection freed; a 32bpp copy, as GetFile's.
         /// </summary>
         private static Image GetWebImage(WebRequest request)
         {
@@ -718,19 +718,27 @@ namespace Print.Manager.UI
             {
                 MemoryStream memory = new MemoryStream();
                 response.GetResponseStream().CopyTo(memory);
-                return Image.FromStream(memory);
+                using (Image image = Image.FromStream(memory))
+                {
+                    return new Bitmap(image);
+                }
             }
         }
 
         /// <summary>
-        /// Returns null when the file does not exist.
+        /// Returns null when the file does not exist. The photo is a 32bpp copy: this Mono's
+        /// libgdiplus aborts when the turn buttons' RotateFlip turns a 24bpp bitmap (as a JPEG
+        /// loads) that a frame has already drawn.
         /// </summary>
         private Bitmap GetFile(string path)
         {
             MemoryStream stream = this.ReadFile(path);
             if (stream != null)
             {
-                return (Bitmap)Image.FromStream(stream);
+                using (Image image = Image.FromStream(stream))
+                {
+                    return new Bitmap(image);
+                }
             }
             return null;
         }
