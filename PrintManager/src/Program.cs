@@ -105,6 +105,9 @@ namespace Print.Manager
             {
                 Log.Error("Products could not be loaded", ex);
             }
+            // The window's handle is made before auto mode queues orders, so that their print
+            // threads reach the window (PrintKeychains opens the Keychain window through it).
+            _ = mainForm.Handle;
             LoadOrders();
 
             refreshTimer = new System.Windows.Forms.Timer();

@@ -226,7 +226,7 @@ namespace Print.Manager.Tests
             }
         }
 
-        /// <summary>Places photo i in each frame of the open Keychain window.</summary>
+        /// <summary>Places photo i (of as many as the order has, in turn) in each frame of the open Keychain window.</summary>
         private static void PlaceFourPhotos(ImageScale keychain)
         {
             ListView photos = Field<ListView>(keychain, "listView1");
@@ -234,7 +234,7 @@ namespace Print.Manager.Tests
             for (int i = 0; i < frames.Length; i++)
             {
                 Call(keychain, frames[i], null, EventArgs.Empty);
-                photos.FocusedItem = photos.Items[i];
+                photos.FocusedItem = photos.Items[i % photos.Items.Count];
                 Call(keychain, "ListView1_Click", photos, EventArgs.Empty);
             }
         }
@@ -287,6 +287,40 @@ namespace Print.Manager.Tests
                 Assert.Equal(sheets + 1, Directory.GetFiles(sheetFolder, code + "_*.jpg").Length);
                 Assert.Equal(new[] { 1, 1, 1, 1 }, ServiceOrder(code)["orderItems"].Select(i => (int)i["completedQuantity"]));
                 Assert.True(WaitFor(() => Printed("KeychainPrinter") == printed + 1));
+            }
+        }
+
+        /// <summary>Prints one sheet of each keychain order whose window opens, once, and closes the window; true when all the orders had theirs.</summary>
+        private static Func<Form, bool> PrintSheetOf(params string[] orderIDs)
+        {
+            var printed = new System.Collections.Generic.List<string>();
+            return d =>
+            {
+                ImageScale keychain = (ImageScale)d;
+                string orderID = Field<string>(keychain, "orderID");
+                if (!printed.Contains(orderID))
+                {
+                    printed.Add(orderID);
+                    PlaceFourPhotos(keychain);
+                    Click(keychain, "PrintButton_Click");
+                    keychain.Close();
+                }
+                return orderIDs.All(printed.Contains);
+            };
+        }
+
+        [Fact]
+        public void Keychain_AutoModeAtStart_OpensTheWindowForTheWaitingOrder()
+        {
+            // A deal platform of its own, so that auto mode queues this order alone at start.
+            string platform = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Config(c => { c.IsAutoMode = true; c.DealPlatformName = platform; });
+            string code = InsertOrderOn(platform, new object[] { "Keychain", "land1.jpg", 1 });
+            OnDialog(PrintSheetOf(code));
+            using (MainForm form = Start())
+            {
+                Assert.True(WaitFor(() => Row(form, "doneOrderListView", code) != null));
+                Assert.Equal(3, (int)ServiceOrder(code)["orderPrintStatus"]);
             }
         }
 

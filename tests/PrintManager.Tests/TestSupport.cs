@@ -106,12 +106,18 @@ namespace Print.Manager.Tests
         /// <summary>Puts a new order of the given items (product, photo, total) into the service.</summary>
         public static string InsertOrder(params object[][] items)
         {
+            return InsertOrderOn("onSite", items);
+        }
+
+        /// <summary>Puts a new order of the given items into the service, on the given deal platform.</summary>
+        public static string InsertOrderOn(string dealPlatform, params object[][] items)
+        {
             // Unique in every run, as the stand-in may stay up across runs.
             string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
             int flowNo = Interlocked.Increment(ref nextOrder);
             var order = new JObject
             {
-                ["orderCode"] = code, ["collected"] = false, ["dealPlatform"] = "onSite", ["remark"] = "", ["isPick"] = false,
+                ["orderCode"] = code, ["collected"] = false, ["dealPlatform"] = dealPlatform, ["remark"] = "", ["isPick"] = false,
                 ["flowNo"] = flowNo, ["orderPrintStatus"] = 1,
                 ["orderItems"] = new JArray(items.Select((item, i) => new JObject
                 {
