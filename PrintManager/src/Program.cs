@@ -44,6 +44,11 @@ namespace Print.Manager
         private static readonly HashSet<string> stoppedOrders = new HashSet<string>();
         private static TcpChannel channel;
 
+        /// <summary>
+        /// Held by the order whose Keychain window is open, so that the next waits until it closes.
+        /// </summary>
+        private static readonly object keychainWindow = new object();
+
         [STAThread]
         public static void Main()
         {
@@ -378,16 +383,20 @@ namespace Print.Manager
         private static string PrintKeychains(Order order, List<OrderItem> items)
         {
             string errors = "";
-            mainForm.Invoke((MethodInvoker)(() =>
-            {
-                mainForm.keychainForm.Initdata(items, config.IsFromShare, config.FromShareFilePath);
-                mainForm.keychainForm.ShowDialog(mainForm);
-            }));
             List<KeyChainProduct> sheets;
-            lock (keyChainProductList)
+            // A lock of its own, as the window's Print adds to keyChainProductList meanwhile.
+            lock (keychainWindow)
             {
-                sheets = keyChainProductList.ToList();
-                keyChainProductList.Clear();
+                mainForm.Invoke((MethodInvoker)(() =>
+                {
+                    mainForm.keychainForm.Initdata(items, config.IsFromShare, config.FromShareFilePath);
+                    mainForm.keychainForm.ShowDialog(mainForm);
+                }));
+                lock (keyChainProductList)
+                {
+                    sheets = keyChainProductList.ToList();
+                    keyChainProductList.Clear();
+                }
             }
             if (IsStopped(order))
             {

@@ -325,6 +325,23 @@ namespace Print.Manager.Tests
         }
 
         [Fact]
+        public void Keychain_TwoOrdersQueuedTogether_OpenTheWindowInTurnAndBothPrint()
+        {
+            Config();
+            using (MainForm form = Start())
+            {
+                string[] codes = { InsertOrder(new object[] { "Keychain", "land1.jpg", 1 }), InsertOrder(new object[] { "Keychain", "port1.jpg", 1 }) };
+                Click(form, "RefreshOrderToolStripButton_Click");
+                OnDialog(PrintSheetOf(codes));
+                Select(form, "newOrderListView", codes[0]);
+                Row(form, "newOrderListView", codes[1]).Selected = true;
+                Click(form, "printOrderToolStripButton_Click");
+                Assert.True(WaitFor(() => codes.All(c => Row(form, "doneOrderListView", c) != null)));
+                Assert.Equal(new[] { 3, 3 }, codes.Select(c => (int)ServiceOrder(c)["orderPrintStatus"]));
+            }
+        }
+
+        [Fact]
         public void StopPrinting_SendsNoFurtherItemsAndReturnsOrderToNew()
         {
             Config();
