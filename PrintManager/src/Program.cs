@@ -49,6 +49,9 @@ namespace Print.Manager
         /// </summary>
         private static readonly object keychainWindow = new object();
 
+        // Held around each print: Mono keeps the spool file of the print in progress in one static field.
+        public static readonly object printing = new object();
+
         [STAThread]
         public static void Main()
         {
@@ -342,13 +345,16 @@ namespace Print.Manager
                         continue;
                     }
                     string paperSize = repository.queryPrinterSize(apiPath, Param("productName", item.ProductName));
-                    if (config.IsFromShare)
+                    lock (printing)
                     {
-                        GenericPrinter.Print(config.FromShareFilePath + item.NormalFilePath, printer.DeviceName, Orientation(printer), paperSize, "", (short)copies);
-                    }
-                    else
-                    {
-                        GenericPrinter.Prints(item.NormalHttpFilePath, printer.DeviceName, Orientation(printer), paperSize, "", (short)copies);
+                        if (config.IsFromShare)
+                        {
+                            GenericPrinter.Print(config.FromShareFilePath + item.NormalFilePath, printer.DeviceName, Orientation(printer), paperSize, "", (short)copies);
+                        }
+                        else
+                        {
+                            GenericPrinter.Prints(item.NormalHttpFilePath, printer.DeviceName, Orientation(printer), paperSize, "", (short)copies);
+                        }
                     }
                     Completed(order, item, copies);
                 }
@@ -415,7 +421,10 @@ namespace Print.Manager
                     continue;
                 }
                 string paperSize = repository.queryPrinterSize(apiPath, Param("productName", sheet.ProductName));
-                GenericPrinter.Print(System.IO.Path.GetFullPath(sheet.FilePath), printer.DeviceName, Orientation(printer), paperSize, "", (short)sheet.Copies);
+                lock (printing)
+                {
+                    GenericPrinter.Print(System.IO.Path.GetFullPath(sheet.FilePath), printer.DeviceName, Orientation(printer), paperSize, "", (short)sheet.Copies);
+                }
             }
             if (errors == "")
             {

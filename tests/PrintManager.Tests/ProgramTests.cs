@@ -112,6 +112,31 @@ namespace Print.Manager.Tests
         }
 
         [Fact]
+        public void PrintOrder_SeveralOrdersAtOnce_EveryPhotoAndTicketReachesItsPrinterWithContent()
+        {
+            Config(c => c.IsPrintTicket = true);
+            using (MainForm form = Start())
+            {
+                string[] codes =
+                {
+                    InsertOrder(new object[] { "4R Photo", "land1.jpg", 2, "ticket" }, new object[] { "6R Photo", "port1.jpg", 2, "ticket" }),
+                    InsertOrder(new object[] { "4R Photo", "land2.jpg", 1, "ticket" }), InsertOrder(new object[] { "6R Photo", "port2.jpg", 1, "ticket" }),
+                };
+                Click(form, "RefreshOrderToolStripButton_Click");
+                string[] queues = { "Photo4R", "Photo6R", "Ticket" };
+                int[] expected = { 2, 2, 3 };
+                int[] printed = queues.Select(Printed).ToArray(), last = queues.Select(LastJob).ToArray();
+                Select(form, "newOrderListView", codes[0]);
+                Row(form, "newOrderListView", codes[1]).Selected = Row(form, "newOrderListView", codes[2]).Selected = true;
+                Click(form, "printOrderToolStripButton_Click");
+                Assert.True(WaitFor(() => codes.All(c => Row(form, "doneOrderListView", c) != null)));
+                Assert.True(WaitFor(() => queues.Select((q, i) => Printed(q) - printed[i]).SequenceEqual(expected)));
+                // A job whose spool file another print deleted is cancelled at CUPS without content.
+                Assert.Empty(queues.SelectMany((q, i) => JobsWithoutPdf(q, last[i])));
+            }
+        }
+
+        [Fact]
         public void PrintOrder_ItemWithoutPrinter_GoesToErrorOrders()
         {
             Config();

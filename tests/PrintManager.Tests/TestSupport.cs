@@ -143,6 +143,18 @@ namespace Print.Manager.Tests
             return CompletedJobs(queue).Length;
         }
 
+        /// <summary>The newest completed job of a CUPS queue, or 0.</summary>
+        public static int LastJob(string queue)
+        {
+            return CompletedJobs(queue).DefaultIfEmpty().Max();
+        }
+
+        /// <summary>Completed jobs of a CUPS queue after the given one of which cups-pdf made no PDF with content.</summary>
+        public static int[] JobsWithoutPdf(string queue, int after)
+        {
+            return CompletedJobs(queue).Where(j => j > after && !Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + j + ".pdf").Any(f => new FileInfo(f).Length > 0)).ToArray();
+        }
+
         /// <summary>The PDF that cups-pdf made of the queue's newest completed job.</summary>
         private static string NewestPdf(string queue)
         {

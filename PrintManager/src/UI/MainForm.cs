@@ -2447,7 +2447,10 @@ namespace Print.Manager.UI
                     // An exception from printing is logged. The catch starts the next ticket at its
                     // header, calls the controller's OnEndPrint directly and returns, so the state
                     // change that asked for the ticket still completes.
-                    pdTickets.Print();
+                    lock (Program.printing)
+                    {
+                        pdTickets.Print();
+                    }
                 }
                 catch (Exception ex)
                 {
