@@ -370,58 +370,48 @@ namespace Print.Manager.Data
         }
 
         /// <summary>
-        /// All of these update methods post to the same route. The operation is chosen entirely by
-        /// the param body. The reply is ignored, but a failure, which PostServers logs and answers
-        /// with an empty string, throws WebException so that the caller knows the update was lost.
+        /// All of these update methods post to the same route through PostUpdate. The operation is
+        /// chosen entirely by the param body.
         /// </summary>
         public void IncrementCompletedQuantity(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
         public void SetCompletedQuantity(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
 
         public void SetOrderCollected(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
 
         public void SetOrderIsPick(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
 
         public void SetOrderPrintStatus(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
 
         public void DeleteOrder(string ApiPath, string param)
         {
-            string apipath = ApiPath + "/api/printerSystem/implementUpdate";
-
-            var responseBodyContent = PostServers(apipath, param);
-            if (responseBodyContent == "") throw new WebException("The service did not make the update " + param);
+            PostUpdate(ApiPath, param);
         }
 
         public void InsetOrder(string ApiPath, string param)
+        {
+            PostUpdate(ApiPath, param);
+        }
+
+        /// <summary>
+        /// The reply is ignored, but a failure, which PostServers logs and answers with an empty
+        /// string, throws WebException so that the caller knows the update was lost.
+        /// </summary>
+        private void PostUpdate(string ApiPath, string param)
         {
             string apipath = ApiPath + "/api/printerSystem/implementUpdate";
 

@@ -192,7 +192,7 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    this.mLeftUp_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
+                    this.mLeftUp_bmp = GetWebImage(WebRequest.Create(name));
                 }
                 // Portrait photos are turned to landscape before fitting. The frames are
                 // landscape, so a portrait image would otherwise need a much larger crop.
@@ -232,7 +232,7 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    this.mRightUp_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
+                    this.mRightUp_bmp = GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mRightUp_bmp.Width < this.mRightUp_bmp.Height)
                 {
@@ -266,7 +266,7 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    this.mLeftDown_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
+                    this.mLeftDown_bmp = GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mLeftDown_bmp.Width < this.mLeftDown_bmp.Height)
                 {
@@ -300,7 +300,7 @@ namespace Print.Manager.UI
                 }
                 else
                 {
-                    this.mRightDown_bmp = (Bitmap)GetWebImage(WebRequest.Create(name));
+                    this.mRightDown_bmp = GetWebImage(WebRequest.Create(name));
                 }
                 if (this.mRightDown_bmp.Width < this.mRightDown_bmp.Height)
                 {
@@ -709,36 +709,40 @@ namespace Print.Manager.UI
         }
 
         /// <summary>
-        /// The photo of the web request, read into memory, so that the response is closed and its
-        /// connection freed; a 32bpp copy, as GetFile's.
+        /// A 32bpp copy of the photo in the stream: this Mono's libgdiplus aborts when the turn
+        /// buttons' RotateFlip turns a 24bpp bitmap (as a JPEG loads) that a frame has already drawn.
         /// </summary>
-        private static Image GetWebImage(WebRequest request)
+        private static Bitmap Copy32bpp(Stream stream)
+        {
+            using (Image image = Image.FromStream(stream))
+            {
+                return new Bitmap(image);
+            }
+        }
+
+        /// <summary>
+        /// The photo of the web request, read into memory, so that the response is closed and its
+        /// connection freed.
+        /// </summary>
+        private static Bitmap GetWebImage(WebRequest request)
         {
             using (WebResponse response = request.GetResponse())
             {
                 MemoryStream memory = new MemoryStream();
                 response.GetResponseStream().CopyTo(memory);
-                using (Image image = Image.FromStream(memory))
-                {
-                    return new Bitmap(image);
-                }
+                return Copy32bpp(memory);
             }
         }
 
         /// <summary>
-        /// Returns null when the file does not exist. The photo is a 32bpp copy: this Mono's
-        /// libgdiplus aborts when the turn buttons' RotateFlip turns a 24bpp bitmap (as a JPEG
-        /// loads) that a frame has already drawn.
+        /// Returns null when the file does not exist.
         /// </summary>
         private Bitmap GetFile(string path)
         {
             MemoryStream stream = this.ReadFile(path);
             if (stream != null)
             {
-                using (Image image = Image.FromStream(stream))
-                {
-                    return new Bitmap(image);
-                }
+                return Copy32bpp(stream);
             }
             return null;
         }
