@@ -152,13 +152,19 @@ namespace Print.Manager.Tests
         /// <summary>Completed jobs of a CUPS queue after the given one of which cups-pdf made no PDF with content.</summary>
         public static int[] JobsWithoutPdf(string queue, int after)
         {
-            return CompletedJobs(queue).Where(j => j > after && !Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + j + ".pdf").Any(f => new FileInfo(f).Length > 0)).ToArray();
+            return CompletedJobs(queue).Where(j => j > after && !PdfsOf(j).Any(f => new FileInfo(f).Length > 0)).ToArray();
+        }
+
+        /// <summary>The PDFs that cups-pdf made of a job.</summary>
+        private static string[] PdfsOf(int job)
+        {
+            return Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + job + ".pdf");
         }
 
         /// <summary>The PDF that cups-pdf made of the queue's newest completed job.</summary>
         private static string NewestPdf(string queue)
         {
-            return Directory.GetFiles("/tmp/PrintManager/PDF", "*job_" + CompletedJobs(queue).Max() + ".pdf").Single();
+            return PdfsOf(CompletedJobs(queue).Max()).Single();
         }
 
         /// <summary>Pages of the PDF of the queue's newest completed job.</summary>
